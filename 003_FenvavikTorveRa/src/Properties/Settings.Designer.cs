@@ -1,0 +1,20 @@
+namespace Fenvavik.TorveRa.Properties
+{
+    using System.Runtime.CompilerServices;
+    using System.CodeDom.Compiler;
+    using System.Configuration;
+
+    [CompilerGenerated, GeneratedCode("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "8.0.0.0")]
+    internal sealed class Settings : ApplicationSettingsBase
+    {
+        private static Settings defaultInstance = ((Settings) SettingsBase.Synchronized(new Settings()));
+
+        public static Settings Default
+        {
+            get
+            {
+                return defaultInstance;
+            }
+        }
+    }
+}
