@@ -20,6 +20,19 @@ namespace fenvavik.utils.Diagnostic {
 
     SuperDetail,
 
-    Verbose
+    Verbose,
+
+    // Alias de los valores anteriores: trazas de rutina, de aviso y de error.
+    IxLOG_CONTROL = Detail,
+
+    IxLOG_ERROR = Warning,
+
+    IxLOG_IMPORTANT = Error,
+
+    High = Detail,
+
+    Medium = Warning,
+
+    Low = Error
   }
 }

@@ -24,6 +24,21 @@ namespace fenvavik.utils.Diagnostic {
 
     Special2,
 
-    Special3
+    Special3,
+
+    // Alias de los valores anteriores.
+    IxTRACE_LOG = Normal,
+
+    IxTRACE_ERROR = Error,
+
+    IxTRACE_WARNING = Warning,
+
+    IxTRACE_INITIALIZE = Initialization,
+
+    IxTRACE_END = Finalization,
+
+    Init = Initialization,
+
+    End = Finalization
   }
 }

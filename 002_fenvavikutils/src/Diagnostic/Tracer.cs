@@ -77,12 +77,11 @@ namespace fenvavik.utils.Diagnostic
 			this.maxlevel=maxlevel;
 			this.formattype= formattype;
 
-			// Parts are joined with a backslash. CreateDirectory also creates any missing parent
-			// folders.
-			string pathfolder= directorypath+"\\"+folder;
+			// CreateDirectory also creates any missing parent folders.
+			string pathfolder= Path.Combine(directorypath,folder);
 			if (!Directory.Exists(pathfolder))
 				Directory.CreateDirectory(pathfolder);
-			this.currentFilePath =pathfolder + "\\" + filename;
+			this.currentFilePath =Path.Combine(pathfolder, filename);
 
 			// The file opens in append mode and shares read and write access, so other processes
 			// can read the log while it is open. The size cap and the backup count are handled by
@@ -359,7 +358,7 @@ namespace fenvavik.utils.Diagnostic
 				time.ToString("HH:mm:ss:ff"),
 				appmessage,
 				ExceptionParser.Message(ex),
-				this.currentFunctionName,
+				this.currentFileName,
 				this.currentFileLineNumber,this.currentFileColumnNumber,
 				this.currentFunctionName,this.currentClassName,
 				this.currentTraceLevel.ToString(),this.currentTraceType.ToString(),

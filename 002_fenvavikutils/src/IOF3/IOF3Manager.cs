@@ -293,7 +293,7 @@ namespace fenvavik.utils.IOF3
 					// A return of 0 from GetFrame is taken as "not yet added", so each ImageID
 					// produces one frame even if it appears more than once.
 					if(iof.OrderData.GetFrame(iof2.Roll.Frame[i].ImageID) == 0){
-						Frame frame = iof.OrderData.AddNewFrame();
+						fenvavik.utils.IOF.Frame frame = iof.OrderData.AddNewFrame();
 						frame.ImageID = iof2.Roll.Frame[i].ImageID;
 						frame.ImageName = frame.ImageID;
 					}
@@ -302,7 +302,7 @@ namespace fenvavik.utils.IOF3
 
 
 			// Get a list of jobs
-			Batch[] ListOfJobsToCreate = IOF2Manager.GetJobs(iof2);
+			fenvavik.utils.IOF2.FrameWork[] ListOfJobsToCreate = IOF2Manager.GetJobs(iof2);
 
 			// Calculte the jobs to create
 			Batch[] SortedBatchList = IOF2Manager.CreateJobs(iof2,ListOfJobsToCreate);
@@ -497,12 +497,12 @@ namespace fenvavik.utils.IOF3
 		{
 			// Frames are checked in order and the first failure stops the check. Its ImageID is
 			// written to filename, which is left untouched on success.
-			Frame [] frames = order.OrderData.GetFrames();
+			fenvavik.utils.IOF.Frame [] frames = order.OrderData.GetFrames();
 
 			string fileToCheck;
 
 			// Check if all files exist
-			foreach(Frame f in frames){
+			foreach(fenvavik.utils.IOF.Frame f in frames){
 
 				// Get filename
 				fileToCheck = orderDir + "\\" + f.ImageID;
@@ -565,12 +565,12 @@ namespace fenvavik.utils.IOF3
 		 */
 		public static int CheckIOF3OrderImagesIMXCompatible(IOF3 order,string orderDir,ref string filename)
 		{
-			Frame [] frames = order.OrderData.GetFrames();
+			fenvavik.utils.IOF.Frame [] frames = order.OrderData.GetFrames();
 
 			string fileToCheck;
 
 			// Check if all files exist
-			foreach(Frame f in frames){
+			foreach(fenvavik.utils.IOF.Frame f in frames){
 				// Get filename
 				fileToCheck = orderDir + "\\" + f.ImageID;
 
