@@ -36,6 +36,16 @@ namespace Fenvavik.Tests.Updater
             File.WriteAllText(Path.Combine(Root, "update", "app.txt"), content);
         }
 
+        /// <summary>Writes the per-user config: the shipped one with one element's value replaced.</summary>
+        public void UserSetting(string element, string value)
+        {
+            string xml = File.Exists(UserConfig) ? File.ReadAllText(UserConfig) : File.ReadAllText(Path.Combine(Program, "updateConfig.xml"));
+            Directory.CreateDirectory(AppData);
+            File.WriteAllText(UserConfig, System.Text.RegularExpressions.Regex.Replace(xml, "<" + element + ">[^<]*<", "<" + element + ">" + value + "<"));
+        }
+
+        public string UserConfigText { get { return File.ReadAllText(UserConfig); } }
+
         /// <summary>Starts the updater as its users do and waits for it to end.</summary>
         public int Run(params string[] args)
         {

@@ -1,4 +1,7 @@
+using System;
+using System.Diagnostics;
 using System.IO;
+using System.Threading;
 using Xunit;
 
 namespace Fenvavik.Tests.Updater
@@ -19,6 +22,122 @@ namespace Fenvavik.Tests.Updater
             Assert.Contains("Formulario cerrado", trace);
             Assert.Contains("The End", trace);
             Assert.True(File.Exists(layout.UserConfig));
+        }
+
+        [Fact]
+        public void OfferedUpdateEndsTheCallerInstallsAndRestartsIt()
+        {
+            UpdaterLayout layout = new UpdaterLayout();
+            layout.Offer("1.1.0", "new");
+            Process caller = Process.Start(new ProcessStartInfo("mono", "CallerApp.exe") { WorkingDirectory = layout.Root, UseShellExecute = false });
+            Thread.Sleep(1000);
+
+            layout.Run(caller.Id.ToString(), "false");
+
+            Assert.True(caller.WaitForExit(5000));
+            Assert.Equal("new", File.ReadAllText(Path.Combine(layout.Root, "app.txt")));
+            Assert.StartsWith("1.1.0", File.ReadAllText(Path.Combine(layout.Root, "client.wyc")));
+            Assert.Contains("<InstallOK>true</InstallOK>", layout.UserConfigText);
+            string log = Path.Combine(layout.Root, "callerapp.log");
+            for (int i = 0; i < 50 && File.ReadAllLines(log).Length < 2; i++)
+                Thread.Sleep(100);
+            Assert.Equal(2, File.ReadAllLines(log).Length);
+            KillCallers(layout.Root);
+        }
+
+        [Fact]
+        public void WithoutAutostartAnOfferLeavesTheMarkerFileAndInstallsNothing()
+        {
+            UpdaterLayout layout = new UpdaterLayout();
+            layout.Offer("1.1.0", "new");
+            layout.UserSetting("AutostartUpdate", "false");
+
+            layout.Run("-1", "false");
+
+            DateTime written = DateTime.Parse(File.ReadAllText(Path.Combine(layout.Root, "wyupdateavailable.upd")).Trim());
+            Assert.True(DateTime.Now - written < TimeSpan.FromMinutes(1));
+            Assert.False(File.Exists(Path.Combine(layout.Root, "app.txt")));
+            Assert.Contains("<InstallOK>true</InstallOK>", layout.UserConfigText);
+        }
+
+        [Fact]
+        public void UpdateOnlyStartsWyUpdateAndOpensNoWindow()
+        {
+            UpdaterLayout layout = new UpdaterLayout();
+            layout.Offer("1.1.0", "new");
+
+            layout.Run("0", "true");
+
+            string app = Path.Combine(layout.Root, "app.txt");
+            for (int i = 0; i < 100 && !File.Exists(app); i++)
+                Thread.Sleep(100);
+            Assert.True(File.Exists(app));
+            Assert.Contains("Solo actualizacion", layout.Trace());
+            Assert.DoesNotContain("Iniciado aplicacion", layout.Trace());
+        }
+
+        [Fact]
+        public void FailedCheckSkipsTheNextStartOnceThenChecksAgain()
+        {
+            UpdaterLayout layout = new UpdaterLayout("not-a-version");
+
+            layout.Run("0", "false");
+            Assert.Contains("Chequeo ha fallado", layout.Trace());
+            Assert.Contains("<InstallOK>false</InstallOK>", layout.UserConfigText);
+            Assert.Contains("<InstallOK>true</InstallOK>", File.ReadAllText(Path.Combine(layout.Program, "updateConfig.xml")));
+
+            layout.Run("0", "false");
+            Assert.Contains("INCORRECTA", layout.Trace());
+            Assert.Contains("<InstallOK>true</InstallOK>", layout.UserConfigText);
+            Assert.Equal(2, layout.Trace().Split(new[] { "Va a empezar el chequeo" }, StringSplitOptions.None).Length);
+
+            layout.Run("0", "false");
+            Assert.Equal(3, layout.Trace().Split(new[] { "Va a empezar el chequeo" }, StringSplitOptions.None).Length);
+        }
+
+        [Fact]
+        public void FailedDownloadSavesTheFailureAndRestartsTheCaller()
+        {
+            UpdaterLayout layout = new UpdaterLayout();
+            layout.Offer("1.1.0", "new");
+            File.Delete(Path.Combine(layout.Root, "update", "app.txt"));
+
+            layout.Run("-1", "false");
+
+            Assert.Contains("Extraccion o descarga han fallado", layout.Trace());
+            Assert.Contains("<InstallOK>false</InstallOK>", layout.UserConfigText);
+            string log = Path.Combine(layout.Root, "callerapp.log");
+            for (int i = 0; i < 50 && !File.Exists(log); i++)
+                Thread.Sleep(100);
+            Assert.True(File.Exists(log));
+            KillCallers(layout.Root);
+        }
+
+        [Theory]
+        [InlineData("wyUpdate.exe", "ejecutable de WyUpdate")]
+        [InlineData("client.wyc", "fichero de cliente de WyUpdate")]
+        [InlineData("TorveRa/updateConfig.xml", "fichero de configuración de TorveRa")]
+        public void EachMissingFileIsLoggedAsAnErrorAndNothingElseHappens(string missing, string error)
+        {
+            UpdaterLayout layout = new UpdaterLayout();
+            File.Delete(Path.Combine(layout.Root, missing));
+
+            layout.Run("0", "false");
+
+            Assert.Contains(error, File.ReadAllText(Path.Combine(layout.AppData, "Trazas", "errores.log"), System.Text.Encoding.Unicode));
+            Assert.DoesNotContain("Iniciado aplicacion", layout.Trace());
+            Assert.False(File.Exists(layout.UserConfig));
+        }
+
+        static void KillCallers(string root)
+        {
+            foreach (Process p in Process.GetProcesses())
+                try
+                {
+                    if (File.ReadAllText("/proc/" + p.Id + "/cmdline").Contains(Path.Combine(root, "CallerApp.exe")))
+                        p.Kill();
+                }
+                catch { }
         }
     }
 }
