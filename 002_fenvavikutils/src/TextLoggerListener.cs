@@ -19,8 +19,7 @@ namespace fenvavik.utils
 
 		public override void Write(object o)
 		{
-			object data = String.Format(format, DateTime.Now.ToString(),o.ToString());
-			base.Write (data);
+			Write(o.ToString());
 		}
 
 		public override void Write(string message)
@@ -31,8 +30,7 @@ namespace fenvavik.utils
 
         public override void WriteLine(object o)
         {
-            object data = String.Format(format, DateTime.Now.ToString(), o.ToString());
-            base.WriteLine(data);
+            WriteLine(o.ToString());
         }
 
 		public override void WriteLine(string message)
