@@ -1,8 +1,9 @@
-// The utils library used as a caller would: a trace written through IxTrace and shown.
+// The utils library used as a caller would: a trace written through IxTrace and shown, a dictionary lookup.
 using System;
 using System.IO;
 using System.Text;
 using fenvavik.utils.Diagnostic;
+using fenvavik.utils.MultiLanguage;
 
 static class UtilsExample
 {
@@ -16,5 +17,11 @@ static class UtilsExample
         IxTrace.Close();
 
         Console.WriteLine(File.ReadAllText(Path.Combine(folder, "Trazas", "traza.log"), Encoding.Unicode));
+
+        Diccionario dicc = new Diccionario();
+        dicc.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "dictionary.xml"));
+        Console.WriteLine(dicc.Literal("hello", "mundo"));
+        dicc.SetLang("en");
+        Console.WriteLine(dicc.Literal("hello", "world"));
     }
 }

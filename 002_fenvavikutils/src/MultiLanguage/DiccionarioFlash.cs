@@ -236,7 +236,7 @@ namespace fenvavik.utils.MultiLanguage
 			{
 				doc.Load(file);
 				ht = new Hashtable();
-				XmlNode _node = doc.DocumentElement.FirstChild;
+				XmlNode _node = doc.FirstChild;
 				_node = _node.NextSibling;
 				_node = _node.FirstChild;
 				_node = _node.FirstChild;
@@ -328,7 +328,7 @@ namespace fenvavik.utils.MultiLanguage
 				}
 				foreach(string directory in aDirLenguajes)
 				{
-					strLang = directory.Substring(directory.LastIndexOf("\\") +1 );
+					strLang = Path.GetFileName(directory);
 					file = string.Format("{0}_{1}.xml",prefix,strLang);
 					aFichLengFlash = Directory.GetFiles(directory,file);
 					if(aFichLengFlash != null && aFichLengFlash.Length ==1)

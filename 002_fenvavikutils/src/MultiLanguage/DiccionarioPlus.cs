@@ -211,19 +211,14 @@ namespace fenvavik.utils.MultiLanguage {
 			DiccionarioPlus[] packAux = null;
 			LoadFromPackXml(doc, ref packAux);
 			// packAux is null if the document root fails the check before an exception is thrown,
-			// so this loop runs only on a parsed pack. Every section builds its table into this
-			// instance's Strings, which is cleared on each call. Strings therefore ends up holding
-			// only the last section that has literals.
+			// so this loop runs only on a parsed pack. Every section builds its own tables.
 			for(int cont = 0; cont < packAux.Length; cont++) {
 				if(packAux[cont].literals.Count > 0) {
-					if(EngStrings == null) {
-						EngStrings = new Hashtable();
-						BuildHash("en", EngStrings);
+					if(packAux[cont].EngStrings == null) {
+						packAux[cont].EngStrings = new Hashtable();
+						packAux[cont].BuildHash("en", packAux[cont].EngStrings);
 					}
-					// EngStrings is built from this instance's own Literals, which are cleared
-					// above and never filled from the pack. As a result, the English fallback is
-					// built from an empty list here.
-					packAux[cont].BuildHash(packAux[cont].DefaultLangCode, Strings);
+					packAux[cont].BuildHash(packAux[cont].DefaultLangCode, packAux[cont].Strings);
 					packAux[cont].selectedLangCode = packAux[cont].DefaultLangCode;
 				}
 			}
@@ -245,11 +240,11 @@ namespace fenvavik.utils.MultiLanguage {
 			LoadFromPackDeskXml(doc, ref packAux);
 			for(int cont = 0; cont < packAux.Length; cont++) {
 				if(packAux[cont].literals.Count > 0) {
-					if(EngStrings == null) {
-						EngStrings = new Hashtable();
-						BuildHashDesk("en", EngStrings);
+					if(packAux[cont].EngStrings == null) {
+						packAux[cont].EngStrings = new Hashtable();
+						packAux[cont].BuildHashDesk("en", packAux[cont].EngStrings);
 					}
-					packAux[cont].BuildHash(packAux[cont].DefaultLangCode, Strings);
+					packAux[cont].BuildHash(packAux[cont].DefaultLangCode, packAux[cont].Strings);
 					packAux[cont].selectedLangCode = packAux[cont].DefaultLangCode;
 				}
 			}
@@ -269,15 +264,13 @@ namespace fenvavik.utils.MultiLanguage {
 			doc.Load(file);
 			DiccionarioPlus miPack = null;
 			LoadFromSectionXml(doc, ref miPack);
-			// miPack is built from the matching section, yet its English table and this instance's
-			// Strings both come from miPack's literals. The returned object's own Strings stays
-			// empty.
+			// The returned section gets both tables, built from its own literals.
 			if(miPack != null && miPack.literals.Count > 0) {
 				if(miPack.EngStrings == null) {
 					miPack.EngStrings = new Hashtable();
 					miPack.BuildHash("en", miPack.EngStrings);
 				}
-				miPack.BuildHash(miPack.defaultLangCode, Strings);
+				miPack.BuildHash(miPack.defaultLangCode, miPack.Strings);
 				miPack.selectedLangCode = miPack.defaultLangCode;
 			}
 			return miPack;
@@ -301,7 +294,7 @@ namespace fenvavik.utils.MultiLanguage {
 					miPack.EngStrings = new Hashtable();
 					miPack.BuildHash("en", miPack.EngStrings);
 				}
-				miPack.BuildHash(miPack.defaultLangCode, Strings);
+				miPack.BuildHash(miPack.defaultLangCode, miPack.Strings);
 				miPack.selectedLangCode = miPack.defaultLangCode;
 			}
 			return miPack;
@@ -533,7 +526,7 @@ namespace fenvavik.utils.MultiLanguage {
                                 Literals.Add(ParseLiteral(child));
 								break;
 							case "LanguageDescriptions":
-								ParseLangDesc(child, null);
+								ParseLangDesc(child, this);
 								break;
 						}
 				} else throw new ArgumentException("El documento xml no sigue la estructura de Diccionario");
@@ -913,7 +906,7 @@ namespace fenvavik.utils.MultiLanguage {
 						string lang = child.Attributes["lang"].Value;
 						// Descriptions go into the given dictionary, but the duplicate check looks
 						// at this instance's table. Adding a language twice to the same section
-						// throws from Hashtable.Add. With a null target, nothing is stored.
+						// throws from Hashtable.Add.
 						if(!langDesc.ContainsKey(lang) && d != null)
 							d.langDesc.Add(lang, child.FirstChild.Value);
 						break;
@@ -937,7 +930,7 @@ namespace fenvavik.utils.MultiLanguage {
 					miPack.EngStrings = new Hashtable();
 					miPack.BuildHash("en", miPack.EngStrings);
 				}
-				miPack.BuildHash(miPack.defaultLangCode, Strings);
+				miPack.BuildHash(miPack.defaultLangCode, miPack.Strings);
 				miPack.selectedLangCode = miPack.defaultLangCode;
 			}
 			return miPack;
