@@ -1,8 +1,11 @@
-// The utils library used as a caller would: a trace written through IxTrace and shown, a dictionary lookup.
+// The utils library used as a caller would: a trace written through IxTrace and shown, a dictionary lookup,
+// an order saved with a password and loaded back.
 using System;
 using System.IO;
 using System.Text;
 using fenvavik.utils.Diagnostic;
+using fenvavik.utils.IOF;
+using fenvavik.utils.IOF3;
 using fenvavik.utils.MultiLanguage;
 
 static class UtilsExample
@@ -23,5 +26,15 @@ static class UtilsExample
         Console.WriteLine(dicc.Literal("hello", "mundo"));
         dicc.SetLang("en");
         Console.WriteLine(dicc.Literal("hello", "world"));
+
+        IOF3 order = new IOF3();
+        order.CustomerData.FirstName = "Ana";
+        order.OrderData.AddNewFrame().ImageID = "photo1.jpg";
+        order.OrderData.AddNewJob().FrameWork.LocalProductCode = "10x15";
+        string file = Path.Combine(folder, "order.iof");
+        IOF3Manager.Save(file, "clave", order);
+        IOF3 loaded = IOF3Manager.Load(file, "clave");
+        Console.WriteLine("Pedido de {0}: {1} foto(s), producto {2}", loaded.CustomerData.FirstName,
+            loaded.OrderData.GetFrames().Length, loaded.OrderData.GetJobs()[0].FrameWork.LocalProductCode);
     }
 }

@@ -198,11 +198,12 @@ namespace fenvavik.utils.IOF {
 					iof2.OpenRead(stream,"FALLBACK_PASSWORD_PLACEHOLDER");
 					reader      = new BinaryReader( iof2, System.Text.Encoding.Default );
 					b = reader.ReadBytes((int)stream.Length);
-					is_valid_jpeg_header(b);
+					if (!is_valid_jpeg_header(b))
+						throw new IOException("No JPEG header after decryption");
 				}
 				stream.Close();
-				// The decrypted bytes are written over the start of the same file.
-				stream      = File.Open( origen, FileMode.Open, FileAccess.Write, FileShare.None );
+				// Truncate empties the file before the decrypted bytes are written.
+				stream      = File.Open( origen, FileMode.Truncate, FileAccess.Write, FileShare.None );
 				writer      = new BinaryWriter( stream, System.Text.Encoding.Default );
 				writer.Write(b);
 			}

@@ -180,7 +180,7 @@ namespace fenvavik.utils.IOF {
 			try{
 				Type type = ObjectToLoad.GetType();
 				XmlSerializer serializer = new XmlSerializer(type);
-				textReader = new StreamReader(XMLFileStream);
+				textReader = new StringReader(XMLFileStream);
 				ObjectToLoad = serializer.Deserialize(textReader);
 			}finally{
 				if (textReader != null){
@@ -282,7 +282,7 @@ namespace fenvavik.utils.IOF {
 				if (isolatedStorageFolder == null){
 					textWriter = new StreamWriter(XMLFilePathName);
 				}else{
-					textWriter = new StreamWriter(new IsolatedStorageFileStream(XMLFilePathName,FileMode.OpenOrCreate,isolatedStorageFolder));
+					textWriter = new StreamWriter(new IsolatedStorageFileStream(XMLFilePathName,FileMode.Create,isolatedStorageFolder));
 				}
 				
                 serializer.Serialize(textWriter, ObjectToSave);
@@ -323,9 +323,9 @@ namespace fenvavik.utils.IOF {
 			try{
 				BinaryFormatter formatter = new BinaryFormatter();
 				if (isolatedStorageFolder == null){
-					file = new FileStream(XMLFilePathName,FileMode.OpenOrCreate);
+					file = new FileStream(XMLFilePathName,FileMode.Create);
 				}else{
-					file = new IsolatedStorageFileStream(XMLFilePathName,FileMode.OpenOrCreate,isolatedStorageFolder);
+					file = new IsolatedStorageFileStream(XMLFilePathName,FileMode.Create,isolatedStorageFolder);
 				}
 				formatter.Serialize(file, ObjectToSave);
 				SavedSucceeded = true;

@@ -427,7 +427,7 @@ namespace fenvavik.utils.IOF2 {
 
 			DateTime actual = DateTime.Now;
 
-			batch.CreationDateAndTime = actual.ToString("G");
+			batch.CreationDateAndTime = actual.ToString("dd.MM.yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
 			batch.CreationDateAndTime = batch.CreationDateAndTime.Replace("/", ".");
 			batch.Roll.NumberOfFrames = numberOfFrames;
 			for (uint i = 0; i < batch.Roll.Frame.Length; i++) {
@@ -567,7 +567,7 @@ namespace fenvavik.utils.IOF2 {
 			string imagePath = null;
 			for (uint i = 0; i < batch.Roll.Frame.Length; i++) {
 				imageID = batch.Roll.Frame[i].ImageID;
-				imagePath = path + @"\" + imageID;
+				imagePath = Path.Combine(path, imageID);
 				imagePath.ToLower();				
 				if (!File.Exists(imagePath)) {
 					if (missingImages == null) {

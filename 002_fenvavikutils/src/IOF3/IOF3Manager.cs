@@ -259,12 +259,10 @@ namespace fenvavik.utils.IOF3
 			iof.CustomerData.Address			= iof2.Roll.CustomerAddressLine1;
 			// Electronics
 			if(iof2.Roll.CustomerAddressLine2.Length > 0)
-				iof.DealerData.Address				= iof.CustomerData.Address + " / " + iof2.Roll.CustomerAddressLine2;
-			// Each extra address line is joined to line 1 with " / ". When both are present the
-			// line 3 result overwrites the line 2 one, so the target holds only line 1 plus line
-			// 3.
+				iof.CustomerData.Address			= iof.CustomerData.Address + " / " + iof2.Roll.CustomerAddressLine2;
+			// Each extra address line is appended with " / ".
 			if(iof2.Roll.CustomerAddressLine3.Length > 0)
-				iof.DealerData.Address				= iof.CustomerData.Address + " / " + iof2.Roll.CustomerAddressLine3;
+				iof.CustomerData.Address			= iof.CustomerData.Address + " / " + iof2.Roll.CustomerAddressLine3;
 
 			iof.CustomerData.City				= iof2.Roll.CustomerCity;
 			iof.CustomerData.PostalCode			= iof2.Roll.CustomerPostalCode;
@@ -356,7 +354,7 @@ namespace fenvavik.utils.IOF3
 
 					job.FrameWork.WorkType				= "PRINT";
 
-					if(frameIOF2.FormatAdjust == null)
+					if(string.IsNullOrEmpty(frameIOF2.FormatAdjust))
 					{
 						// ImageFillFlag 1 means BESTFIT, while 0 or any other value means FILL.
 						if(frameIOF2.ImageFillFlag == 0)
@@ -401,7 +399,7 @@ namespace fenvavik.utils.IOF3
 						// ImageID, matching the frames added above.
 						aPrint.FrameID					= iof.OrderData.GetFrame( SortedBatchList[j].Roll.Frame[k].ImageID );
 
-						if(SortedBatchList[j].Roll.Frame[k].FrameWork.FormatAdjust == null)
+						if(string.IsNullOrEmpty(SortedBatchList[j].Roll.Frame[k].FrameWork.FormatAdjust))
 						{
 							if(SortedBatchList[j].Roll.Frame[k].FrameWork.ImageFillFlag == 0)
 								aPrint.ProductAdjust			= "FILL";
@@ -505,7 +503,7 @@ namespace fenvavik.utils.IOF3
 			foreach(fenvavik.utils.IOF.Frame f in frames){
 
 				// Get filename
-				fileToCheck = orderDir + "\\" + f.ImageID;
+				fileToCheck = Path.Combine(orderDir, f.ImageID);
 
 				// Check if file exists
 				if(File.Exists(fileToCheck)){
@@ -572,7 +570,7 @@ namespace fenvavik.utils.IOF3
 			// Check if all files exist
 			foreach(fenvavik.utils.IOF.Frame f in frames){
 				// Get filename
-				fileToCheck = orderDir + "\\" + f.ImageID;
+				fileToCheck = Path.Combine(orderDir, f.ImageID);
 
 				// Check if the extension has changed to IMX
 				if(!File.Exists(fileToCheck))

@@ -1,0 +1,207 @@
+using System;
+using System.IO;
+using fenvavik.utils.IOF;
+using fenvavik.utils.IOF2;
+using fenvavik.utils.IOF3;
+using Xunit;
+using Frame = fenvavik.utils.IOF.Frame;
+
+namespace Fenvavik.Tests.Utils
+{
+    public class OrderFileTests
+    {
+        static string NewFolder()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "iof-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        static IOF3 NewOrder()
+        {
+            IOF3 order = new IOF3();
+            order.DealerData.ID = "D-7";
+            order.CustomerData.FirstName = "Ana";
+            Frame frame = order.OrderData.AddNewFrame();
+            frame.ImageID = "photo1.jpg";
+            Job job = order.OrderData.AddNewJob();
+            job.FrameWork.LocalProductCode = "10x15";
+            return order;
+        }
+
+        static Batch NewBatch()
+        {
+            Batch batch = IOF2Manager.CreateBatch(3);
+            batch.NumeroCliente = "C-1";
+            batch.Roll.CustomerAddressLine1 = "Calle 1";
+            batch.Roll.CustomerAddressLine2 = "Piso 2";
+            batch.Roll.CustomerAddressLine3 = "Puerta 3";
+            for (int i = 0; i < 3; i++)
+            {
+                batch.Roll.Frame[i].ImageID = "img" + i + ".jpg";
+                batch.Roll.Frame[i].FrameWork.LocalProductCode = i < 2 ? "10x15" : "13x18";
+                batch.Roll.Frame[i].FrameWork.ImageFillFlag = 1;
+            }
+            return batch;
+        }
+
+        [Fact]
+        public void OrderSavesAndLoadsPlainAndWithPassword()
+        {
+            string dir = NewFolder();
+            string plain = Path.Combine(dir, "order.xml"), secret = Path.Combine(dir, "order.iof");
+
+            Assert.True(IOF3Manager.Save(plain, NewOrder()));
+            Assert.True(IOF3Manager.Save(secret, "clave", NewOrder()));
+
+            IOF3 loaded = IOF3Manager.Load(plain);
+            Assert.Equal("D-7", loaded.DealerData.ID);
+            Assert.Equal("photo1.jpg", loaded.OrderData.GetFrames()[0].ImageID);
+            Assert.Equal("10x15", IOF3Manager.Load(secret, "clave").OrderData.GetJobs()[0].FrameWork.LocalProductCode);
+            Assert.DoesNotContain("D-7", File.ReadAllText(secret));
+            Assert.Throws<IOException>(() => IOF3Manager.Load(secret, "otra"));
+        }
+
+        [Fact]
+        public void BatchFileLoadsAsAConvertedOrder()
+        {
+            string file = Path.Combine(NewFolder(), "batch.xml");
+            IOF2Manager.Save(file, NewBatch());
+
+            IOF3 order = IOF3Manager.Load(file);
+
+            Assert.Equal("C-1", order.DealerData.ID);
+            Assert.Equal("Calle 1 / Piso 2 / Puerta 3", order.CustomerData.Address);
+            Assert.Equal(DateTime.Now.Year, order.OrderData.CreationDateAndTime.Year);
+            Job[] jobs = order.OrderData.GetJobs();
+            Assert.Equal(2, jobs.Length);
+            Assert.Equal("BESTFIT", jobs[0].FrameWork.ProductAdjust);
+            Assert.Equal(3, order.OrderData.GetFrames().Length);
+        }
+
+        [Theory]
+        [InlineData("Recortar", 1u, "FILL")]
+        [InlineData("encajar", 0u, "BESTFIT")]
+        [InlineData("ConBandasBlancas_SinMargen", 0u, "BESTFIT")]
+        [InlineData("", 1u, "BESTFIT")]
+        [InlineData("", 0u, "FILL")]
+        public void FormatAdjustKeywordsAndFillFlagGiveTheProductAdjust(string formatAdjust, uint fillFlag, string adjust)
+        {
+            Batch batch = NewBatch();
+            foreach (fenvavik.utils.IOF2.Frame frame in batch.Roll.Frame)
+            {
+                frame.FrameWork.FormatAdjust = formatAdjust;
+                frame.FrameWork.ImageFillFlag = fillFlag;
+            }
+
+            IOF3 order = IOF3Manager.ImportIOF2(batch);
+
+            Assert.Equal(adjust, order.OrderData.GetJobs()[0].FrameWork.ProductAdjust);
+            Assert.Equal(adjust, ((Print)order.OrderData.GetJobs()[0].PrintList[0]).ProductAdjust);
+        }
+
+        [Fact]
+        public void BatchSplitsIntoJobsSavesWithPasswordAndChecksImages()
+        {
+            Batch batch = NewBatch();
+            string dir = NewFolder();
+
+            Batch[] jobs = IOF2Manager.CreateJobs(batch, IOF2Manager.GetJobs(batch));
+            Assert.Equal(new[] { 2, 1 }, new[] { jobs[0].Roll.Frame.Length, jobs[1].Roll.Frame.Length });
+
+            string file = Path.Combine(dir, "batch.iof");
+            IOF2Manager.Save(file, "clave", batch);
+            Assert.Equal("Piso 2", IOF2Manager.Load(file, "clave").Roll.CustomerAddressLine2);
+
+            File.WriteAllText(Path.Combine(dir, "img0.jpg"), "x");
+            Assert.Equal(new[] { "img1.jpg", "img2.jpg" }, IOF2Manager.CheckImages(batch, dir));
+        }
+
+        [Fact]
+        public void OrderImagesAreCheckedForPresenceSizeAndCrc()
+        {
+            string dir = NewFolder();
+            IOF3 order = NewOrder();
+            Frame frame = order.OrderData.GetFrames()[0];
+            string name = "";
+
+            Assert.Equal(-1, IOF3Manager.CheckIOF3OrderImages(order, dir, ref name));
+            Assert.Equal("photo1.jpg", name);
+
+            File.WriteAllText(Path.Combine(dir, "photo1.jpg"), "123456789");
+            frame.FileSize = 9;
+            frame.CRC32 = CRC32.Crc32FromFile(Path.Combine(dir, "photo1.jpg")).ToString();
+            Assert.Equal(0, IOF3Manager.CheckIOF3OrderImages(order, dir, ref name));
+            Assert.Equal(0xCBF43926u.ToString(), frame.CRC32);
+
+            frame.CRC32 = "1";
+            Assert.Equal(-3, IOF3Manager.CheckIOF3OrderImages(order, dir, ref name));
+            frame.FileSize = 8;
+            Assert.Equal(-2, IOF3Manager.CheckIOF3OrderImages(order, dir, ref name));
+
+            File.Move(Path.Combine(dir, "photo1.jpg"), Path.Combine(dir, "photo1.imx"));
+            Assert.Equal(-2, IOF3Manager.CheckIOF3OrderImagesIMXCompatible(order, dir, ref name));
+        }
+
+        [Fact]
+        public void ImagesEncryptAndDecryptBack()
+        {
+            string dir = NewFolder();
+            byte[] jpeg = new byte[64];
+            new byte[] { 0xff, 0xd8, 0xff, 0xe0, 0, 16, 0x4a, 0x46, 0x49, 0x46 }.CopyTo(jpeg, 0);
+            string plain = Path.Combine(dir, "a.jpg"), secret = Path.Combine(dir, "a.enc"), back = Path.Combine(dir, "b.jpg");
+            File.WriteAllBytes(plain, jpeg);
+
+            Frame.EncriptaFoto(plain, secret, "clave");
+            Assert.NotEqual(jpeg, File.ReadAllBytes(secret));
+            Frame.DesencriptaFoto(secret, back, "clave");
+            Assert.Equal(jpeg, File.ReadAllBytes(back));
+
+            string error = "";
+            Assert.True(Frame.DesencriptaFotoYComprueba(secret, "clave", ref error));
+            Assert.Equal(jpeg, File.ReadAllBytes(secret));
+
+            Frame frame = new Frame { ImageID = "a.jpg" };
+            string copies = Path.Combine(dir, "copies");
+            Directory.CreateDirectory(copies);
+            Directory.CreateDirectory(Path.Combine(dir, "plain"));
+            frame.CopiaYEncripta(dir, copies, "clave");
+            frame.CopiaYDesencripta(copies, Path.Combine(dir, "plain"), "clave");
+            Assert.Equal(jpeg, File.ReadAllBytes(Path.Combine(dir, "plain", "a.jpg")));
+        }
+
+        [Fact]
+        public void DecryptWithTheWrongPasswordIsRefusedAndLeavesTheFile()
+        {
+            string dir = NewFolder();
+            string plain = Path.Combine(dir, "a.jpg"), secret = Path.Combine(dir, "a.enc");
+            File.WriteAllBytes(plain, new byte[64]);
+            Frame.EncriptaFoto(plain, secret, "clave");
+            byte[] before = File.ReadAllBytes(secret);
+
+            string error = "";
+            Assert.False(Frame.DesencriptaFotoYComprueba(secret, "clave", ref error));
+            Assert.StartsWith("Decrypt error", error);
+            Assert.Equal(before, File.ReadAllBytes(secret));
+        }
+
+        [Fact]
+        public void SerializerReadsXmlTextAndOverwritesALongerFile()
+        {
+            System.IO.IsolatedStorage.IsolatedStorageFile store = System.IO.IsolatedStorage.IsolatedStorageFile.GetUserStoreForAssembly();
+            string name = Guid.NewGuid().ToString("N") + ".xml";
+            using (StreamWriter writer = new StreamWriter(new System.IO.IsolatedStorage.IsolatedStorageFileStream(name, FileMode.Create, store)))
+                writer.Write(new string('x', 5000));
+            ObjectXMLSerializer serializer = new ObjectXMLSerializer();
+
+            serializer.Save(new IOFDateTime(1, 2, 2003, 4, 5, 6), name, store);
+            IOFDateTime stored = (IOFDateTime)serializer.Load(new IOFDateTime(), name, store);
+            Assert.Equal(2003, stored.Year);
+
+            string file = Path.Combine(NewFolder(), "dt.xml");
+            serializer.Save(new IOFDateTime(1, 2, 2003, 4, 5, 6), file);
+            IOFDateTime loaded = (IOFDateTime)serializer.LoadFromString(new IOFDateTime(), File.ReadAllText(file));
+            Assert.Equal(2u, loaded.Month);
+        }
+    }
+}
