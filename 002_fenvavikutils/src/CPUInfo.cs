@@ -340,9 +340,8 @@ namespace fenvavik.utils
 				{
 					for (int modelFromGetModel = 0; modelFromGetModel < cpuExtendedFamilies.Length; modelFromGetModel++)
 					{
-						// Model numbers are tried from 1 to 105, so a table entry keyed only on
-						// model 0 is never reached here.
-						for (int model = 1; model <= 105; model++)
+						// Model numbers are tried from 0 to 105.
+						for (int model = 0; model <= 105; model++)
 						{
 							CPUModel modelEnum = CPUInfo.GetModel((CPUVendor)vendor, cpuFamilies[splitIndx], model, cpuExtendedFamilies[modelFromGetModel]);
 							// IndexOf compares boxed enums by value. When several model numbers

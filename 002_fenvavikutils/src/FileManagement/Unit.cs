@@ -182,6 +182,9 @@ namespace fenvavik.utils.FileManagement
 		public static Unit GetUnitByDriveLetter(string driveLetter)
 		{
 			string root = Path.GetPathRoot(driveLetter);
+			// Outside Windows a drive path has no root; its first three characters are the root.
+			if (root.Length == 0 && driveLetter.Length > 1 && driveLetter[1] == ':')
+				root = driveLetter.Substring(0, 2) + "\\";
 
 			uint MaximumComponentLength = 0;
 			uint FileSystemFlags = 0;

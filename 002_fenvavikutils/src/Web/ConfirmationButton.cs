@@ -27,7 +27,6 @@ namespace fenvavik.utils.Web
         /// </summary>
         public string ConfirmationText
         {
-            // Only stores the text; nothing shown here displays it or asks the user.
             get
             {
                 return this.sConfirmationText;
@@ -36,6 +35,17 @@ namespace fenvavik.utils.Web
             {
                 this.sConfirmationText = value;
             }
+        }
+
+        /// <summary>
+        /// Con texto de confirmación, el click sigue solo si el usuario responde que sí
+        /// </summary>
+        protected override void OnClick(System.EventArgs e)
+        {
+            if (!string.IsNullOrEmpty(this.sConfirmationText) &&
+                MessageBox.Show(this, this.sConfirmationText, this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+                return;
+            base.OnClick(e);
         }
     }
 }
