@@ -589,7 +589,7 @@ namespace fenvavik.utils.Activation {
 
 		private bool RepedirLicencia2(string Nombre) {
 			LicenserFormLab2 lic =  new LicenserFormLab2("License of " + Nombre);
-			lic.Locales = new LicenseLocalization();
+			lic.Locales = new LicenserLocalization();
 			lic.StartPosition = FormStartPosition.CenterParent;
 			lic.TopMost = true;
 			lic.BringToFront();

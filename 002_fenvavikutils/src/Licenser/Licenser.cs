@@ -23,7 +23,7 @@ namespace fenvavik.utils.Licenser
 
 		public static LicenseEntity readLicenseFile(string filename)
 		{
-		BinaryReader reader = new BinaryReader(new System.IO.FileStream(filename, System.IO.FileMode.Open,System.IO.FileAccess.Read),Encoding.ASCII);
+		BinaryReader reader = new BinaryReader(new System.IO.FileStream(filename, System.IO.FileMode.Open,System.IO.FileAccess.Read),Encoding.UTF8);
 		LicenseEntity entity = new LicenseEntity();
 		entity.name = decode(reader.ReadString());
 		entity.version = decode(reader.ReadString());
