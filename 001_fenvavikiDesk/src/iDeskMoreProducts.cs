@@ -7,26 +7,15 @@ using fenvavik.CommonControls;
 using fenvavik.ViewInterfaces;
 using fenvavik.ProductModel;
 using fenvavik.ProductModel.Products;
-using Infragistics.Win.UltraWinListView;
 using fenvavik.iDesk.Common;
 using fenvavik.utils;
 using fenvavik.iDesk.Common.Interfaces;
 using fenvavik.OrderModel;
 using fenvavik.PRBDManager;
-using fenvavik.iDesk.Common.Controls;
-using fenvavik.PRBDManager.Model.Cart;
 using fenvavik.iDesk.MoreProducts.Events;
-using fenvavik.utils.ProofGraphics;
 
 namespace fenvavik.iDesk 
 {
-	/// <summary>
-	/// The view raises this with its own sender. The controller re-raises it with itself as sender
-	/// and the same job ID.
-	/// </summary>
-	public delegate void EditJobEventHandler ( object sender , UInt64 jobID );
-    public delegate void UpsellingJobEventHandler(object sender, UInt64 jobID, fenvavik.ProductModel.Products.Album album);
-	
 	/// <summary>
 	/// Adds nothing to the common appearance. It exists as its own type because the Appearance
 	/// setter casts to exactly this class, so any other IAppearanceBase throws InvalidCastException
@@ -381,7 +370,7 @@ namespace fenvavik.iDesk
                 // Both navigation buttons use the same fixed 40×24 image size, regardless of the
                 // bitmap loaded.
                 this.view.ButtonRight1.ImageSize = new Size(40, 24);
-                this.view.ButtonRight2.LoadStyle(this.imagesBasePath, IDeskButtonStyleNew.PreviousLeftButton, AppearanceManager.LoadResourceBitmap(appearance.AppBtnStyle1Image_NextRight));
+                this.view.ButtonRight2.LoadStyle(this.imagesBasePath, IDeskButtonStyleNew.PreviousLeftButton, AppearanceManager.LoadResourceBitmap(appearance.AppBtnStyle1Image_PreviousLeft));
                 //Restablezco los appearence para que no tengan interferencia entre ultraButton
                 this.view.ButtonRight2.Appearance.FontData.Reset();
                 this.view.ButtonRight2.FontText = appearance.AppBtnStyle1Font.getFont();
@@ -418,20 +407,28 @@ namespace fenvavik.iDesk
 
 
 		
+		/// <summary>
+		/// The hover handlers show in lbUserInfo what the control under the mouse does.
+		/// </summary>
 		private void OnControlDeskOrderOutput_MouseHover(object sender, System.EventArgs e)
 		{
+			view.lbUserInfo.Text = localization.DefaultInfo;
 		}
 		private void OnProductList_MouseHover(object sender, System.EventArgs e)
 		{
+			view.lbUserInfo.Text = localization.Info_ProductList;
 		}
 		private void OnEndOrder_MouseHover(object sender, System.EventArgs e)
 		{
+			view.lbUserInfo.Text = localization.Info_EndOrder;
 		}
 		private void OnAddMoreProducts_MouseHover(object sender, System.EventArgs e)
 		{
+			view.lbUserInfo.Text = localization.Info_AddProduct;
 		}
 		private void OnAddSavedProducts_MouseHover(object sender, System.EventArgs e)
 		{
+			view.lbUserInfo.Text = localization.Info_AddProduct;
 		}
 
 		/// <summary>

@@ -284,6 +284,32 @@ namespace fenvavik.iDesk.MoreProducts.Controls
         }
 
         /// <summary>
+        /// Sets the job's quantity to the editor's value and its price from the product's price
+        /// list: the unit price of the last step whose quantity is reached, or the job's own unit
+        /// price when no step applies. The row's unit and total labels follow. An unchanged
+        /// quantity, as when Initialize fills the editor, leaves the job as it is.
+        /// </summary>
+        private void UpdatePrice()
+        {
+            int quantity = Convert.ToInt32(numJobQuantity.Value);
+            if (quantity == job.JobQuantity)
+                return;
+            double unitPrice = job.JobPriceAmount / job.JobQuantity;
+            if (prices != null)
+            {
+                foreach (Price price in prices)
+                {
+                    if (quantity >= price.Cantidad)
+                        unitPrice = price.Precio;
+                }
+            }
+            job.JobQuantity = quantity;
+            job.JobPriceAmount = Math.Round(unitPrice * quantity, 2);
+            lbItemPrice.Text = string.Format(currencyFormat, Math.Round(unitPrice, 2));
+            lbTotalPrice.Text = string.Format(currencyFormat, job.JobPriceAmount);
+        }
+
+        /// <summary>
         /// Unknown work types get an empty name, which the image loader cannot combine into a
         /// usable file.
         /// </summary>
@@ -292,13 +318,13 @@ namespace fenvavik.iDesk.MoreProducts.Controls
             switch (job.WorkType)
             {
                 case "PRINT":
-                    return @"common\print.png";
+                    return IO.Path.Combine("common", "print.png");
                 case "ALBUM":
-                    return @"common\album.png";
+                    return IO.Path.Combine("common", "album.png");
                 case "COMPOSITION":
-                    return @"common\Composicion.png";
+                    return IO.Path.Combine("common", "Composicion.png");
                 case "GIFT":
-                    return @"common\gift.png";
+                    return IO.Path.Combine("common", "gift.png");
                 default:
                     return "";
             }

@@ -1,0 +1,175 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using fenvavik.iDesk;
+using fenvavik.iDesk.MoreProducts.Controls;
+using fenvavik.OrderModel;
+using fenvavik.utils.Database;
+using Infragistics.Win.Misc;
+using Infragistics.Win.UltraWinEditors;
+using Xunit;
+
+namespace Fenvavik.Tests.Cart
+{
+    /// <summary>The cart control hosted as the example hosts it, in a shown Form.</summary>
+    public class CartTests : IDisposable
+    {
+        readonly string folder = Path.Combine(Path.GetTempPath(), "cart-" + Guid.NewGuid().ToString("N"));
+        readonly AccessDatabase database;
+        readonly Order order = CartExample.CreateOrder();
+        readonly iDeskMoreProductsAppearanceNew theme = new iDeskMoreProductsAppearanceNew();
+        readonly Form host = new Form { ClientSize = new Size(1024, 600) };
+        iDeskMoreProductsControllerNew controller;
+
+        public CartTests()
+        {
+            Directory.CreateDirectory(folder);
+            database = CartExample.CreateDatabase(folder);
+        }
+
+        iDeskMoreProductsNew Open()
+        {
+            controller = CartExample.CreateController(database, order, theme);
+            controller.Control.Dock = DockStyle.Fill;
+            host.Controls.Add(controller.Control);
+            host.Show();
+            Application.DoEvents();
+            return (iDeskMoreProductsNew)controller.Control;
+        }
+
+        public void Dispose()
+        {
+            host.Dispose();
+            ((IDisposable)database).Dispose();
+        }
+
+        static IEnumerable<Control> All(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                yield return child;
+                foreach (Control inner in All(child))
+                    yield return inner;
+            }
+        }
+
+        CartItem Row(ulong jobID)
+        {
+            return All(controller.Control).OfType<CartItem>().First(r => r.Job != null && r.Job.JobID == jobID);
+        }
+
+        static T Part<T>(CartItem row, string name) where T : Control
+        {
+            return (T)row.Controls.Find(name, false)[0];
+        }
+
+        static void Hover(Control control)
+        {
+            typeof(Control).GetMethod("OnMouseHover", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
+        }
+
+        [Fact]
+        public void ShowsOneRowPerJobWithTotalsTextsAndTheme()
+        {
+            iDeskMoreProductsNew view = Open();
+
+            CartItem[] rows = All(view).OfType<CartItem>().Where(r => r.Job != null).ToArray();
+            Assert.Equal(new ulong[] { 1, 2, 3 }, rows.Select(r => r.Job.JobID).OrderBy(id => id));
+            Assert.True(rows.All(r => r.Visible));
+            Assert.Equal("Total price: 45.80 €", view.lblCartTotalSummary.Text);
+            Assert.Equal("25.00 €", Part<UltraLabel>(Row(2), "lbTotalPrice").Text);
+            Assert.Equal("0.20 €", Part<UltraLabel>(Row(1), "lbItemPrice").Text);
+            Assert.Equal("20 pages", Part<UltraLabel>(Row(2), "lbNumOfPages").Text);
+            Assert.Equal(Color.Red, Part<UltraLabel>(Row(3), "lbDescription").Appearance.ForeColor);
+            Assert.True(Part<Control>(Row(3), "btnJobError").Visible);
+            Assert.Equal("Finish order", view.btnEndOrder.Text);
+            Assert.Equal("Choose one of the options", view.lbUserInfo.Text);
+            Assert.Equal(theme.AppBackgroundColor.getColor(), view.BackColor);
+            Assert.Equal(theme.AppSectionTitleTextColor.getColor(), view.lbProductList.ForeColor);
+            Assert.True(File.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "images", "common", "album.png")));
+            Assert.NotNull(Part<UltraPictureBox>(Row(2), "pbImage").Image);
+        }
+
+        [Fact]
+        public void ScreenButtonsReachTheHost()
+        {
+            iDeskMoreProductsNew view = Open();
+            List<string> heard = new List<string>();
+            controller.ButtonRight1 += delegate { heard.Add("next"); };
+            controller.ButtonRight2 += delegate { heard.Add("previous"); };
+            controller.AddMoreClick += delegate { heard.Add("add"); };
+            controller.AddSavedClick += delegate { heard.Add("saved"); };
+            controller.EmptyCartClick += delegate { heard.Add("empty"); };
+
+            foreach (Button button in new Button[] { view.ButtonRight1, view.ButtonRight2, view.btnAddMoreProducts, view.btnAddSavedProducts, view.btnEmptyCart })
+                button.PerformClick();
+
+            Assert.Equal(new[] { "next", "previous", "add", "saved", "empty" }, heard);
+        }
+
+        [Fact]
+        public void ReadOnlyAndAddButtonTogglesHideWhatTheyHide()
+        {
+            iDeskMoreProductsNew view = Open();
+            Assert.True(Part<Control>(Row(2), "btnEditJob").Visible);
+
+            controller.ReadOnly = true;
+            controller.Order = order;
+
+            Assert.False(view.btnAddMoreProducts.Visible || view.btnAddSavedProducts.Visible || view.ButtonRight2.Visible);
+            Assert.True(view.ButtonRight1.Visible && view.btnEmptyCart.Visible);
+            Assert.False(Part<Control>(Row(2), "btnEditJob").Visible);
+
+            controller.ReadOnly = false;
+            controller.AddSavedProducts = false;
+            Assert.True(controller.AddMoreProductsVisible);
+            Assert.False(view.btnAddSavedProducts.Visible);
+        }
+
+        [Fact]
+        public void HoverShowsWhatEachPartDoes()
+        {
+            iDeskMoreProductsNew view = Open();
+
+            Hover(view.btnAddMoreProducts);
+            Assert.Equal("Add more products to your order", view.lbUserInfo.Text);
+            Hover(view.btnEndOrder);
+            Assert.Equal("Finish the order and go on to payment", view.lbUserInfo.Text);
+            Hover(view.lbProductList);
+            Assert.Equal("Products in your cart", view.lbUserInfo.Text);
+            Hover(view.pnlMainPanel);
+            Assert.Equal("Choose one of the options", view.lbUserInfo.Text);
+        }
+
+        [Fact]
+        public void WithoutADictionaryTheSpanishTextsStay()
+        {
+            iDeskMoreProductsControllerNew plain = new iDeskMoreProductsControllerNew(folder, null, theme, "{0:0.00} €", new iDeskMessageBoxControllerNew());
+            plain.Localize();
+            iDeskMoreProductsNew view = (iDeskMoreProductsNew)plain.Control;
+
+            Assert.Equal("Finalizar pedido", view.btnEndOrder.Text);
+            Assert.Equal("Anterior", view.ButtonRight2.Text);
+            plain.Dispose();
+        }
+
+        [Fact]
+        public void EachNavigationButtonGetsItsOwnThemeImage()
+        {
+            string next = Path.Combine(folder, "next.png"), previous = Path.Combine(folder, "previous.png");
+            new Bitmap(40, 24).Save(next);
+            new Bitmap(30, 20).Save(previous);
+            theme.AppBtnStyle1Image_NextRight = next;
+            theme.AppBtnStyle1Image_PreviousLeft = previous;
+
+            iDeskMoreProductsNew view = Open();
+
+            Assert.Equal(new Size(40, 24), ((Image)view.ButtonRight1.Appearance.Image).Size);
+            Assert.Equal(new Size(30, 20), ((Image)view.ButtonRight2.Appearance.Image).Size);
+        }
+    }
+}
