@@ -171,5 +171,113 @@ namespace Fenvavik.Tests.Cart
             Assert.Equal(new Size(40, 24), ((Image)view.ButtonRight1.Appearance.Image).Size);
             Assert.Equal(new Size(30, 20), ((Image)view.ButtonRight2.Appearance.Image).Size);
         }
+
+        [Fact]
+        public void ChangingAQuantityRepricesTheJobFromItsPriceList()
+        {
+            iDeskMoreProductsNew view = Open();
+            CartItem album = Row(2);
+
+            Part<UltraNumericEditor>(album, "numJobQuantity").Value = 3;
+
+            Assert.Equal(3, order.JobList[1].JobQuantity);
+            Assert.Equal(66.00, order.JobList[1].JobPriceAmount, 2);
+            Assert.Equal("22.00 €", Part<UltraLabel>(album, "lbItemPrice").Text);
+            Assert.Equal("66.00 €", Part<UltraLabel>(album, "lbTotalPrice").Text);
+            Assert.Equal("Total price: 86.80 €", view.lblCartTotalSummary.Text);
+
+            Part<UltraNumericEditor>(album, "numJobQuantity").Value = 2;
+            Assert.Equal(50.00, order.JobList[1].JobPriceAmount, 2);
+        }
+
+        [Fact]
+        public void WithoutAPriceListTheJobKeepsItsUnitPrice()
+        {
+            database.Execute("DELETE FROM Precios WHERE CodigoProducto = @p0", "MUG");
+            iDeskMoreProductsNew view = Open();
+
+            Part<UltraNumericEditor>(Row(3), "numJobQuantity").Value = 5;
+
+            Assert.Equal(40.00, order.JobList[2].JobPriceAmount, 2);
+            Assert.Equal("Total price: 69.80 €", view.lblCartTotalSummary.Text);
+        }
+
+        [Fact]
+        public void PrintQuantitiesAreNotEditable()
+        {
+            Open();
+            UltraNumericEditor prints = Part<UltraNumericEditor>(Row(1), "numJobQuantity");
+
+            Assert.True(prints.ReadOnly);
+            Assert.Equal(24, (int)prints.Value);
+            Assert.False(Part<Control>(Row(1), "btnEditJob").Visible);
+            prints.Value = 30;
+            Assert.Equal(4.80, order.JobList[0].JobPriceAmount, 2);
+        }
+
+        [Fact]
+        public void DeleteAsksAndOnlyOkHidesTheRowAndDropsTheTotal()
+        {
+            iDeskMoreProductsNew view = Open();
+            Button delete = Part<Button>(Row(3), "btnDeleteJob");
+
+            string asked = null;
+            Dialogs.Run(() => delete.PerformClick(), f => { asked = f.Controls.Find("message", true)[0].Text; Dialogs.Click(f, "btnCancel"); });
+            Assert.Equal("Delete this job?", asked);
+            Assert.True(Row(3).Visible);
+            Assert.Equal(2, order.JobList[2].StatusID);
+            Assert.Equal("Total price: 45.80 €", view.lblCartTotalSummary.Text);
+
+            Dialogs.Run(() => delete.PerformClick(), f => Dialogs.Click(f, "btnAccept"));
+            Assert.False(Row(3).Visible);
+            Assert.Equal(5, order.JobList[2].StatusID);
+            Assert.Equal("Total price: 29.80 €", view.lblCartTotalSummary.Text);
+        }
+
+        [Fact]
+        public void EditingAnAlbumReachesTheHostWithTheJob()
+        {
+            Open();
+            ulong edited = 0;
+            controller.EditJobClick += (sender, jobID) => edited = jobID;
+
+            Part<Button>(Row(2), "btnEditJob").PerformClick();
+
+            Assert.Equal(2ul, edited);
+        }
+
+        [Fact]
+        public void UpsellOffersTheAlbumOfAPrintWithinItsLimits()
+        {
+            Open();
+            ulong job = 0;
+            string album = null;
+            controller.UpsellingClick += (sender, jobID, offered) => { job = jobID; album = offered.CodigoProducto; };
+            Assert.True(Part<Control>(Row(1), "btnUpselling").Visible);
+            Assert.Equal(82, Row(1).Height);
+
+            Part<Button>(Row(1), "btnUpselling").PerformClick();
+
+            Assert.Equal(1ul, job);
+            Assert.Equal("ALB20", album);
+        }
+
+        [Theory]
+        [InlineData(19, true)]
+        [InlineData(41, true)]
+        [InlineData(24, false)]
+        public void NoUpsellOutsideTheLimitsOrWithoutTheAlbum(int frames, bool albumInDatabase)
+        {
+            order.JobList[0].FramesJobList = new string[frames];
+            if (!albumInDatabase)
+                database.Execute("DELETE FROM Albumes");
+            else
+                Assert.Equal(1, database.Query("SELECT * FROM Albumes").Rows.Count);
+
+            Open();
+
+            Assert.False(Part<Control>(Row(1), "btnUpselling").Visible);
+            Assert.Equal(50, Row(1).Height);
+        }
     }
 }
