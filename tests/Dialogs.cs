@@ -46,11 +46,6 @@ namespace Fenvavik.Tests
             form.DialogResult = DialogResult.OK;
         }
 
-        public static void Cancel(Form form)
-        {
-            form.DialogResult = DialogResult.Cancel;
-        }
-
         /// <summary>Types into the named text boxes: name, text, name, text...</summary>
         public static void Type(Form form, params string[] pairs)
         {

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Reflection;
 using System.Threading;
 using Xunit;
 
@@ -127,6 +128,36 @@ namespace Fenvavik.Tests.Updater
             Assert.Contains(error, File.ReadAllText(Path.Combine(layout.AppData, "Trazas", "errores.log"), System.Text.Encoding.Unicode));
             Assert.DoesNotContain("Iniciado aplicacion", layout.Trace());
             Assert.False(File.Exists(layout.UserConfig));
+        }
+
+        [Theory]
+        [InlineData(false, 1.0)]
+        [InlineData(true, 0.0)]
+        public void WindowTurnsOpaqueAfterShowDelayUnlessAlwaysOnBackground(bool background, double opacity)
+        {
+            UpdaterLayout layout = new UpdaterLayout();
+            layout.UserSetting("ShowDelay", "1234");
+            layout.UserSetting("AlwaysOnBackground", background ? "true" : "false");
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(layout.Root, "home", ".config"));
+            try
+            {
+                using (Fenvavik.TorveRa.UpdaterForm form = new Fenvavik.TorveRa.UpdaterForm(-1, false))
+                {
+                    Type type = typeof(Fenvavik.TorveRa.UpdaterForm);
+                    System.Windows.Forms.Timer timer = (System.Windows.Forms.Timer)type.GetField("tmrOpacity", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                    Assert.Equal(1234, timer.Interval);
+                    Assert.Equal(0.0, form.Opacity);
+
+                    type.GetMethod("OnTimerOpacity_Tick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { timer, EventArgs.Empty });
+
+                    Assert.Equal(opacity, form.Opacity);
+                    Assert.False(timer.Enabled);
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", null);
+            }
         }
 
         static void KillCallers(string root)

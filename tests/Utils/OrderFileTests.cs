@@ -112,6 +112,7 @@ namespace Fenvavik.Tests.Utils
             string file = Path.Combine(dir, "batch.iof");
             IOF2Manager.Save(file, "clave", batch);
             Assert.Equal("Piso 2", IOF2Manager.Load(file, "clave").Roll.CustomerAddressLine2);
+            Assert.Equal("Calle 1 / Piso 2 / Puerta 3", IOF3Manager.Load(file, "clave").CustomerData.Address);
 
             File.WriteAllText(Path.Combine(dir, "img0.jpg"), "x");
             Assert.Equal(new[] { "img1.jpg", "img2.jpg" }, IOF2Manager.CheckImages(batch, dir));
