@@ -13,12 +13,6 @@ namespace Fenvavik.Tests.Utils
             return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", name);
         }
 
-        static string NewFolder()
-        {
-            string dir = Path.Combine(Path.GetTempPath(), "dicc-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            return dir;
-        }
 
         [Fact]
         public void DictionaryLooksUpWithEnglishFallbackAndSavesBack()
@@ -32,7 +26,7 @@ namespace Fenvavik.Tests.Utils
             dicc.SetLang("en");
             Assert.Equal("Accept", dicc.Literal("accept"));
 
-            string saved = Path.Combine(NewFolder(), "saved.xml");
+            string saved = Path.Combine(Temp.NewFolder(), "saved.xml");
             dicc.Save(saved);
             Diccionario again = new Diccionario();
             again.Load(saved);
@@ -45,7 +39,7 @@ namespace Fenvavik.Tests.Utils
         {
             Diccionario dicc = new Diccionario();
             dicc.Load(Data("dictionary.xml"));
-            string old = Path.Combine(NewFolder(), "old.xml");
+            string old = Path.Combine(Temp.NewFolder(), "old.xml");
 
             dicc.SaveDiccionaryFabrizzi(old);
             Diccionario back = new Diccionario().LoadDiccionaryFabrizzi(old);
@@ -104,7 +98,7 @@ namespace Fenvavik.Tests.Utils
 
             Diccionario dicc = new Diccionario();
             dicc.Load(Data("dictionary.xml"));
-            string folder = NewFolder();
+            string folder = Temp.NewFolder();
             Assert.True(DiccionarioFlash.GenerateteXMlFlash(dicc, folder, "app"));
             Diccionario back = DiccionarioFlash.GenerateDiccionario(folder, "app");
 
@@ -123,7 +117,7 @@ namespace Fenvavik.Tests.Utils
 
             Diccionario dicc = new Diccionario();
             dicc.Load(Data("dictionary.xml"));
-            string folder = NewFolder();
+            string folder = Temp.NewFolder();
             Assert.True(DiccionarioResource.GenerateResources(dicc, folder, "Strings"));
             Diccionario back = DiccionarioResource.GenerateDiccionario(folder, "Strings");
             back.SetLang("es");

@@ -10,12 +10,6 @@ namespace Fenvavik.Tests.Utils
 {
     public class LicensingTests
     {
-        static string NewFolder()
-        {
-            string dir = Path.Combine(Path.GetTempPath(), "lic-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            return dir;
-        }
 
         static string Text(Form form, string name)
         {
@@ -25,7 +19,7 @@ namespace Fenvavik.Tests.Utils
         [Fact]
         public void LicenseFileRoundTripsNonAsciiNames()
         {
-            string file = Path.Combine(NewFolder(), "license.dat");
+            string file = Path.Combine(Temp.NewFolder(), "license.dat");
             LicenseEntity entity = new LicenseEntity { name = "App", version = "456", license = "123-456-07-01-0001", client = "Fotografía Núñez", tel = "  ", email = "ana@example.com" };
 
             Licenser.generateLicenseFile(entity, file);
@@ -54,7 +48,7 @@ namespace Fenvavik.Tests.Utils
         [Fact]
         public void ActivationShowsTheInstallationKeyAndTheTrialDaysLeft()
         {
-            string folder = NewFolder();
+            string folder = Temp.NewFolder();
             Activation activation = new Activation(folder, "App", "APPKEY", "123", "456", Path.Combine(folder, "license.dat"), "App", false);
 
             Autorizacion first = activation.ObtenerAutorizacion();
@@ -74,7 +68,7 @@ namespace Fenvavik.Tests.Utils
             Assert.Equal(0, expired.DiasRestantes);
             Assert.False(expired.Vigente);
             Assert.False(activation.Controls.Find("Continuar", true)[0].Enabled);
-            using (Activation forced = new Activation(NewFolder(), "App", "APPKEY", "123", "456", "", "App", false))
+            using (Activation forced = new Activation(Temp.NewFolder(), "App", "APPKEY", "123", "456", "", "App", false))
                 Assert.Equal(0, forced.ObtenerAutorizacion(true).DiasRestantes);
             activation.Dispose();
         }
@@ -82,7 +76,7 @@ namespace Fenvavik.Tests.Utils
         [Fact]
         public void ActivateRefusesBadNumbersDemoNumbersAndTheCounterKey()
         {
-            string folder = NewFolder();
+            string folder = Temp.NewFolder();
             string licenseFile = Path.Combine(folder, "license.dat");
             Activation activation = new Activation(folder, "App", "APPKEY", "123", "456", licenseFile, "App", false);
             activation.ObtenerAutorizacion();
@@ -112,7 +106,7 @@ namespace Fenvavik.Tests.Utils
         [Fact]
         public void LabDemoNumberIsAskedAgainAndCancelStopsTheActivation()
         {
-            string folder = NewFolder();
+            string folder = Temp.NewFolder();
             Activation activation = new Activation(folder, "App", "APPKEY", "123", "456", "", "App", true);
             activation.NombreLabCatalog = "Lab";
             activation.ObtenerAutorizacion();

@@ -19,17 +19,11 @@ namespace Fenvavik.Tests.Utils
 {
     public class MachineTests
     {
-        static string NewFolder()
-        {
-            string dir = Path.Combine(Path.GetTempPath(), "machine-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            return dir;
-        }
 
         [Fact]
         public void FiltersPassFilesAndFoldersByExtensionAndSize()
         {
-            string dir = NewFolder();
+            string dir = Temp.NewFolder();
             string jpg = Path.Combine(dir, "a.JPG"), txt = Path.Combine(dir, "b.txt");
             File.WriteAllBytes(jpg, new byte[100]);
             File.WriteAllBytes(txt, new byte[10]);
@@ -114,7 +108,7 @@ namespace Fenvavik.Tests.Utils
         {
             byte[] body = new byte[3000];
             new Random(1).NextBytes(body);
-            string file = Path.Combine(NewFolder(), "out.bin");
+            string file = Path.Combine(Temp.NewFolder(), "out.bin");
 
             DownloadThread thread = new DownloadThread { DownloadUrl = Serve(body, false), TargetFileName = file };
             thread.Download();
@@ -151,7 +145,7 @@ namespace Fenvavik.Tests.Utils
         [Fact]
         public void ShowExplorerStartsTheRegisteredBrowser()
         {
-            string dir = NewFolder();
+            string dir = Temp.NewFolder();
             using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.ClassesRoot.CreateSubKey("HTTP\\shell\\open\\command"))
                 key.SetValue("", "/usr/bin/touch " + Path.Combine(dir, "opened") + "%1");
 
@@ -198,7 +192,7 @@ namespace Fenvavik.Tests.Utils
         [Fact]
         public void KeyboardSettingsLoadFromXml()
         {
-            string file = Path.Combine(NewFolder(), "keyboard.xml");
+            string file = Path.Combine(Temp.NewFolder(), "keyboard.xml");
             File.WriteAllText(file, "<Keyboard><KeyboardBehaviour><Lang><LangCode>ja</LangCode><Activated>true</Activated><ActivateIME>true</ActivateIME></Lang></KeyboardBehaviour></Keyboard>");
 
             fenvavik.ImageCounter.Keyboard keyboard = (fenvavik.ImageCounter.Keyboard)ConfigManager.Load(file, typeof(fenvavik.ImageCounter.Keyboard));

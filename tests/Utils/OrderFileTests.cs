@@ -10,12 +10,6 @@ namespace Fenvavik.Tests.Utils
 {
     public class OrderFileTests
     {
-        static string NewFolder()
-        {
-            string dir = Path.Combine(Path.GetTempPath(), "iof-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            return dir;
-        }
 
         static IOF3 NewOrder()
         {
@@ -48,7 +42,7 @@ namespace Fenvavik.Tests.Utils
         [Fact]
         public void OrderSavesAndLoadsPlainAndWithPassword()
         {
-            string dir = NewFolder();
+            string dir = Temp.NewFolder();
             string plain = Path.Combine(dir, "order.xml"), secret = Path.Combine(dir, "order.iof");
 
             Assert.True(IOF3Manager.Save(plain, NewOrder()));
@@ -65,7 +59,7 @@ namespace Fenvavik.Tests.Utils
         [Fact]
         public void BatchFileLoadsAsAConvertedOrder()
         {
-            string file = Path.Combine(NewFolder(), "batch.xml");
+            string file = Path.Combine(Temp.NewFolder(), "batch.xml");
             IOF2Manager.Save(file, NewBatch());
 
             IOF3 order = IOF3Manager.Load(file);
@@ -104,7 +98,7 @@ namespace Fenvavik.Tests.Utils
         public void BatchSplitsIntoJobsSavesWithPasswordAndChecksImages()
         {
             Batch batch = NewBatch();
-            string dir = NewFolder();
+            string dir = Temp.NewFolder();
 
             Batch[] jobs = IOF2Manager.CreateJobs(batch, IOF2Manager.GetJobs(batch));
             Assert.Equal(new[] { 2, 1 }, new[] { jobs[0].Roll.Frame.Length, jobs[1].Roll.Frame.Length });
@@ -121,7 +115,7 @@ namespace Fenvavik.Tests.Utils
         [Fact]
         public void OrderImagesAreCheckedForPresenceSizeAndCrc()
         {
-            string dir = NewFolder();
+            string dir = Temp.NewFolder();
             IOF3 order = NewOrder();
             Frame frame = order.OrderData.GetFrames()[0];
             string name = "";
@@ -147,7 +141,7 @@ namespace Fenvavik.Tests.Utils
         [Fact]
         public void ImagesEncryptAndDecryptBack()
         {
-            string dir = NewFolder();
+            string dir = Temp.NewFolder();
             byte[] jpeg = new byte[64];
             new byte[] { 0xff, 0xd8, 0xff, 0xe0, 0, 16, 0x4a, 0x46, 0x49, 0x46 }.CopyTo(jpeg, 0);
             string plain = Path.Combine(dir, "a.jpg"), secret = Path.Combine(dir, "a.enc"), back = Path.Combine(dir, "b.jpg");
@@ -174,7 +168,7 @@ namespace Fenvavik.Tests.Utils
         [Fact]
         public void DecryptWithTheWrongPasswordIsRefusedAndLeavesTheFile()
         {
-            string dir = NewFolder();
+            string dir = Temp.NewFolder();
             string plain = Path.Combine(dir, "a.jpg"), secret = Path.Combine(dir, "a.enc");
             File.WriteAllBytes(plain, new byte[64]);
             Frame.EncriptaFoto(plain, secret, "clave");
@@ -199,7 +193,7 @@ namespace Fenvavik.Tests.Utils
             IOFDateTime stored = (IOFDateTime)serializer.Load(new IOFDateTime(), name, store);
             Assert.Equal(2003, stored.Year);
 
-            string file = Path.Combine(NewFolder(), "dt.xml");
+            string file = Path.Combine(Temp.NewFolder(), "dt.xml");
             serializer.Save(new IOFDateTime(1, 2, 2003, 4, 5, 6), file);
             IOFDateTime loaded = (IOFDateTime)serializer.LoadFromString(new IOFDateTime(), File.ReadAllText(file));
             Assert.Equal(2u, loaded.Month);

@@ -12,12 +12,6 @@ namespace Fenvavik.Tests.Utils
 {
     public class TracingTests
     {
-        static string NewFolder()
-        {
-            string dir = Path.Combine(Path.GetTempPath(), "trace-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            return dir;
-        }
 
         static string Read(Tracer tracer)
         {
@@ -29,7 +23,7 @@ namespace Fenvavik.Tests.Utils
         [Fact]
         public void ExcelLayoutWritesOneRowOfEightColumnsPerEntry()
         {
-            Tracer tracer = new Tracer(NewFolder(), "Trazas", "t.log", 100000, 2, TraceLevel.Verbose, TraceFormat.Excel, false);
+            Tracer tracer = new Tracer(Temp.NewFolder(), "Trazas", "t.log", 100000, 2, TraceLevel.Verbose, TraceFormat.Excel, false);
 
             Assert.True(tracer.Write("hola", TraceLevel.Error, TraceType.Warning, "A.cs", "Run", "A"));
 
@@ -40,7 +34,7 @@ namespace Fenvavik.Tests.Utils
         [Fact]
         public void TextLayoutNamesFileFunctionClassAndLevel()
         {
-            Tracer tracer = new Tracer(NewFolder(), "Trazas", "t.log", 100000, 2, TraceLevel.Verbose, TraceFormat.Text, false);
+            Tracer tracer = new Tracer(Temp.NewFolder(), "Trazas", "t.log", 100000, 2, TraceLevel.Verbose, TraceFormat.Text, false);
 
             tracer.Write("hola", TraceLevel.Warning, TraceType.Normal, "A.cs", "Run", "A");
 
@@ -51,7 +45,7 @@ namespace Fenvavik.Tests.Utils
         [Fact]
         public void LevelFilterPassesErrorsAndDropsRoutineLines()
         {
-            Tracer tracer = new Tracer(NewFolder(), "Trazas", "t.log", 100000, 2, TraceLevel.Warning, TraceFormat.Excel, false);
+            Tracer tracer = new Tracer(Temp.NewFolder(), "Trazas", "t.log", 100000, 2, TraceLevel.Warning, TraceFormat.Excel, false);
 
             Assert.False(tracer.Write("routine", TraceLevel.High));
             Assert.True(tracer.Write("warning", TraceLevel.Medium));
@@ -72,7 +66,7 @@ namespace Fenvavik.Tests.Utils
         [Fact]
         public void ExceptionEntryNamesModuleMethodClassAndLine()
         {
-            Tracer tracer = new Tracer(NewFolder(), "Trazas", "t.log", 100000, 2, TraceLevel.Verbose, TraceFormat.Excel, false);
+            Tracer tracer = new Tracer(Temp.NewFolder(), "Trazas", "t.log", 100000, 2, TraceLevel.Verbose, TraceFormat.Excel, false);
             Exception error = null;
             try { Fail(); } catch (Exception ex) { error = ex; }
 
@@ -90,7 +84,7 @@ namespace Fenvavik.Tests.Utils
         [Fact]
         public void RollOverKeepsAtMostMaxFiles()
         {
-            string dir = NewFolder();
+            string dir = Temp.NewFolder();
             Tracer tracer = new Tracer(dir, "Trazas", "t.log", 600, 3, TraceLevel.Verbose, TraceFormat.Excel, false);
 
             for (int i = 0; i < 20; i++)
@@ -106,7 +100,7 @@ namespace Fenvavik.Tests.Utils
         [Fact]
         public void EncryptedTraceReadsBackWithTheSameKey()
         {
-            Tracer tracer = new Tracer(NewFolder(), "Trazas", "t.log", 100000, 2, TraceLevel.Verbose, TraceFormat.Excel, true);
+            Tracer tracer = new Tracer(Temp.NewFolder(), "Trazas", "t.log", 100000, 2, TraceLevel.Verbose, TraceFormat.Excel, true);
             tracer.Write("secreto", TraceLevel.Error);
             string path = tracer.FilePath;
             tracer.Close();
@@ -144,7 +138,7 @@ namespace Fenvavik.Tests.Utils
         [Fact]
         public void LoggerWritesOnlyTheLevelsItsConfigNamesAndMirrorsThemInTheBox()
         {
-            string dir = NewFolder();
+            string dir = Temp.NewFolder();
             string config = Path.Combine(dir, "log.xml");
             File.WriteAllText(config, "<LogConfig><DebugLevels><Activate>Info</Activate><Activate>Trace</Activate></DebugLevels></LogConfig>");
             string path = Path.Combine(dir, "logs", "app.log");
