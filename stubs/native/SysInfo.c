@@ -40,8 +40,22 @@ static int number(const char *names)
     return field(names, value, sizeof value) ? (int)strtol(value, NULL, 0) : 0;
 }
 
-static int family(void) { return number("|cpu family|CPU architecture|"); }
-static int model(void) { return number("|model|CPU part|"); }
+/* Read once: the getters below each need both. */
+static int family(void)
+{
+    static int value = -1;
+    if (value < 0)
+        value = number("|cpu family|CPU architecture|");
+    return value;
+}
+
+static int model(void)
+{
+    static int value = -1;
+    if (value < 0)
+        value = number("|model|CPU part|");
+    return value;
+}
 
 char *getCPUVendor(void)
 {

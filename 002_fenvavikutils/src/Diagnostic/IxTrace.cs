@@ -44,28 +44,23 @@ namespace fenvavik.utils.Diagnostic
 			set{ maxsize=value; }
 		}
 
-		private static Tracer Create(string filename){
-			return new Tracer(basepath,"Trazas",filename,maxsize,maxfiles,TraceLevel.Verbose,TraceFormat.Excel,encryptall);
+		/// <summary>
+		/// El Tracer del campo, creado en la primera llamada con los valores de ese momento.
+		/// </summary>
+		private static Tracer Open(ref Tracer opened,string filename){
+			lock(sync){
+				if (opened==null)
+					opened=new Tracer(basepath,"Trazas",filename,maxsize,maxfiles,TraceLevel.Verbose,TraceFormat.Excel,encryptall);
+				return opened;
+			}
 		}
 
 		private static Tracer Log{
-			get{
-				lock(sync){
-					if (tracer==null)
-						tracer=Create("traza.log");
-					return tracer;
-				}
-			}
+			get{ return Open(ref tracer,"traza.log"); }
 		}
 
 		private static Tracer ErrorLog{
-			get{
-				lock(sync){
-					if (errortracer==null)
-						errortracer=Create("errores.log");
-					return errortracer;
-				}
-			}
+			get{ return Open(ref errortracer,"errores.log"); }
 		}
 
 		public static bool WriteLog(string message,TraceLevel tracelevel,TraceType tracetype,string filename,string functionname,string classname){

@@ -428,7 +428,6 @@ namespace fenvavik.utils.IOF2 {
 			DateTime actual = DateTime.Now;
 
 			batch.CreationDateAndTime = actual.ToString("dd.MM.yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
-			batch.CreationDateAndTime = batch.CreationDateAndTime.Replace("/", ".");
 			batch.Roll.NumberOfFrames = numberOfFrames;
 			for (uint i = 0; i < batch.Roll.Frame.Length; i++) {
 				batch.Roll.Frame[i] = new Frame();
