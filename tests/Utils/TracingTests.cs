@@ -82,19 +82,29 @@ namespace Fenvavik.Tests.Utils
         }
 
         [Fact]
-        public void RollOverKeepsAtMostMaxFiles()
+        public void RollOverKeepsAtMostMaxFilesEachWithOneByteOrderMark()
         {
             string dir = Temp.NewFolder();
             Tracer tracer = new Tracer(dir, "Trazas", "t.log", 600, 3, TraceLevel.Verbose, TraceFormat.Excel, false);
 
-            for (int i = 0; i < 20; i++)
+            for (int i = 0; i < 18; i++)
                 tracer.Write("entrada " + i, TraceLevel.Error);
+            Read(tracer);
+            tracer = new Tracer(dir, "Trazas", "t.log", 600, 3, TraceLevel.Verbose, TraceFormat.Excel, false);
+            tracer.Write("reabierto", TraceLevel.Error);
             string last = Read(tracer);
 
             string[] files = Directory.GetFiles(Path.Combine(dir, "Trazas")).Select(Path.GetFileName).OrderBy(f => f).ToArray();
             Assert.Equal(new[] { "t.log", "t.log.1", "t.log.2" }, files);
-            Assert.Contains("entrada 19", last);
+            Assert.Contains("entrada 17", last);
+            Assert.Contains("reabierto", last);
             Assert.True(new FileInfo(Path.Combine(dir, "Trazas", "t.log.1")).Length <= 600);
+            foreach (string file in files)
+            {
+                string text = Encoding.Unicode.GetString(File.ReadAllBytes(Path.Combine(dir, "Trazas", file)));
+                Assert.Equal(0, text.IndexOf('\uFEFF'));
+                Assert.Equal(1, text.Count(c => c == '\uFEFF'));
+            }
         }
 
         [Fact]

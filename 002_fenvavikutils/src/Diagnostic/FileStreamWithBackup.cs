@@ -14,6 +14,9 @@ namespace fenvavik.utils.Diagnostic
 		private FileShare share;
 		private FileStream stream;
 
+		/// <summary>Bytes con los que empieza cada fichero que abre una copia (la marca de orden de bytes del texto).</summary>
+		public byte[] Preamble { get; set; }
+
 		public FileStreamWithBackup(string path,long maxsize,int maxfiles,FileMode mode,FileShare share){
 			this.path=path;
 			this.maxsize=maxsize;
@@ -40,15 +43,17 @@ namespace fenvavik.utils.Diagnostic
 					File.Move(source,target);
 			}
 			stream=new FileStream(path,FileMode.Create,FileAccess.Write,share);
+			if (Preamble!=null)
+				stream.Write(Preamble,0,Preamble.Length);
 		}
 
 		public override bool CanRead { get { return false; } }
-		public override bool CanSeek { get { return false; } }
+		public override bool CanSeek { get { return stream.CanSeek; } }
 		public override bool CanWrite { get { return stream.CanWrite; } }
 		public override long Length { get { return stream.Length; } }
 		public override long Position {
 			get { return stream.Position; }
-			set { throw new NotSupportedException(); }
+			set { stream.Position=value; }
 		}
 		public override void Flush(){
 			stream.Flush();
@@ -57,7 +62,7 @@ namespace fenvavik.utils.Diagnostic
 			throw new NotSupportedException();
 		}
 		public override long Seek(long offset,SeekOrigin origin){
-			throw new NotSupportedException();
+			return stream.Seek(offset,origin);
 		}
 		public override void SetLength(long value){
 			throw new NotSupportedException();

@@ -106,6 +106,7 @@ namespace fenvavik.utils.Diagnostic
 			}else
 			{                
 				streamwriter=new StreamWriter(filestream,System.Text.Encoding.Unicode);
+				filestream.Preamble=System.Text.Encoding.Unicode.GetPreamble();
 				streamwriter.AutoFlush=true;
 			}
 
