@@ -83,7 +83,12 @@ namespace Fenvavik.Tests.Utils
         [Fact]
         public void SectionLoadersReturnAWorkingSection()
         {
-            Assert.Equal("Siguiente", new DiccionarioPlus("ImageDesk").LoadSection(Data("pack.xml")).Literal("MoreProductsNext"));
+            DiccionarioPlus desk = new DiccionarioPlus("ImageDesk").LoadSection(Data("pack.xml"));
+            Assert.Equal("Siguiente", desk.Literal("MoreProductsNext"));
+            Assert.Equal(new[] { "MoreProductsNext", "prev" }, desk.Literals.Cast<Literal>().Select(l => l.ID));
+            DiccionarioPlus album = new DiccionarioPlus("iDeskAlbum").LoadSection(Data("pack.xml"));
+            Assert.Equal(new[] { "AlbumTitle" }, album.Literals.Cast<Literal>().Select(l => l.ID));
+            Assert.Equal("Album", album.Literal("AlbumTitle"));
             Assert.Equal("Siguiente", new DiccionarioPlus("ImageDesk").LoadSectionDesk(Data("pack.xml")).Literal("MoreProductsNext"));
             Assert.Equal("Album", new DiccionarioPlus().LoadMySection(Data("pack.xml"), "iDeskAlbum").Literal("AlbumTitle"));
             Assert.Equal("Siguiente", new DiccionarioPlus().LoadMySection(Data("pack.xml"), "ImageDesk").Literal("MoreProductsNext"));

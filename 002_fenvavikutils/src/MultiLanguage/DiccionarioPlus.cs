@@ -717,11 +717,10 @@ namespace fenvavik.utils.MultiLanguage {
 					pack = new DiccionarioPlus();
 					for(int cont = 0; cont < doc.FirstChild.NextSibling.ChildNodes.Count; cont++) {
 						node = doc.FirstChild.NextSibling.ChildNodes[cont];
-						// In this loader any section whose id equals Section is read as layout A
-						// and labelled "ImageDesk", whatever its id. Only the iDesk sections are
-						// read as layout B, and those are read even when they do not match
-						// Section.
-						if(node.Name == "Seccion" && node.Attributes["id"].Value == strSection) {
+						// Only the section named by Section is read: an iDesk section as layout B,
+						// any other as layout A, labelled "ImageDesk" whatever its id.
+						if(node.Name == "Seccion" && node.Attributes["id"].Value == strSection && strSection != "iDeskAlbum"
+							&& strSection != "iDeskComposer" && strSection != "iDeskGift") {
 							pack.SoftName = "ImageDesk";
 							node = node.FirstChild;
 							foreach(XmlNode child in node.ChildNodes)
@@ -736,7 +735,7 @@ namespace fenvavik.utils.MultiLanguage {
 										ParseLangDesc(child, pack);
 										break;
 								}
-						} else if(node.Name == "Seccion" && (node.Attributes["id"].Value == "iDeskAlbum"
+						} else if(node.Name == "Seccion" && node.Attributes["id"].Value == strSection && (node.Attributes["id"].Value == "iDeskAlbum"
 							|| node.Attributes["id"].Value == "iDeskComposer" || node.Attributes["id"].Value == "iDeskGift")) {
 							pack.SoftName = node.Attributes["id"].Value;
 							node = node.FirstChild.FirstChild;
