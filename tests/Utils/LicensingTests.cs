@@ -32,16 +32,21 @@ namespace Fenvavik.Tests.Utils
         [InlineData("999", "456", "Lab", false)]
         [InlineData("123", "111", "Lab", false)]
         [InlineData("123", "456", "", true)]
-        public void LicenserFormRefusesEachBadEntryWithItsMessage(string product, string version, string company, bool companyMessage)
+        public void LicenserFormRefusesEachBadEntryWithItsMessageAndStaysOpenForACorrection(string product, string version, string company, bool companyMessage)
         {
             LicenserForm form = new LicenserForm("App", "123", "456");
+            bool validatedAfterRefusal = true;
+            DialogResult result = DialogResult.None;
 
-            var said = Dialogs.Run(() => form.ShowDialog(),
+            var said = Dialogs.Run(() => result = form.ShowDialog(),
                 f => { Dialogs.Type(f, "product", product, "version", version, "year", "07", "distributor", "01", "num", "0001", "Empresa", company); Dialogs.Click(f, "button1"); },
-                Dialogs.Ok);
+                Dialogs.Ok,
+                f => { validatedAfterRefusal = form.Validated; Dialogs.Type(f, "product", "123", "version", "456", "Empresa", "Lab"); Dialogs.Click(f, "button1"); });
 
             Assert.Equal(companyMessage ? form.Locale.LocaleError2 : form.Locale.LocaleError, said[1]);
-            Assert.False(form.Validated);
+            Assert.False(validatedAfterRefusal);
+            Assert.Equal(DialogResult.OK, result);
+            Assert.True(form.Validated);
             form.Dispose();
         }
 

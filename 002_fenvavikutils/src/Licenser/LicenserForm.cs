@@ -236,7 +236,6 @@ namespace fenvavik.utils.Licenser
 	// 
 	// button1
 	// 
-	this.button1.DialogResult = System.Windows.Forms.DialogResult.OK;
 	this.button1.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
 	this.button1.Location = new System.Drawing.Point(336, 260);
 	this.button1.Name = "button1";
@@ -448,6 +447,7 @@ namespace fenvavik.utils.Licenser
 		}
 
 		validated = true;
+		this.DialogResult = DialogResult.OK;
 
 		}
 	}
