@@ -90,6 +90,12 @@ namespace Fenvavik.Tests.Cart
             Assert.Equal("Choose one of the options", view.lbUserInfo.Text);
             Assert.Equal(theme.AppBackgroundColor.getColor(), view.BackColor);
             Assert.Equal(theme.AppSectionTitleTextColor.getColor(), view.lbProductList.ForeColor);
+            Assert.Equal("Product list", view.lbProductList.Text);
+            using (Bitmap title = new Bitmap(view.lbProductList.Width, view.lbProductList.Height))
+            {
+                view.lbProductList.DrawToBitmap(title, new Rectangle(Point.Empty, title.Size));
+                Assert.Contains(Enumerable.Range(0, title.Width * title.Height).Select(i => title.GetPixel(i % title.Width, i / title.Width)), ink => ink.B - ink.R > 100);
+            }
             Assert.True(File.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "images", "common", "album.png")));
             Assert.NotNull(Part<UltraPictureBox>(Row(2), "pbImage").Image);
         }

@@ -60,7 +60,7 @@ namespace fenvavik.iDesk.Common
         public AppearanceColor AppBtnStyle3TextColor = new AppearanceColor(77, 95, 105);
         public AppearanceColor AppBtnStyle3TextColorOver = new AppearanceColor(0, 113, 188);
 
-        public AppearanceFont AppSectionTitleFont = new AppearanceFont("Arial", 12F, true);
+        public AppearanceFont AppSectionTitleFont = new AppearanceFont("Arial", 8F, true);
         public AppearanceFont AppTextStyle1Font = new AppearanceFont("Arial", 8F, false);
         public AppearanceFont AppBtnStyle1Font = new AppearanceFont("Arial", 8F, true);
         public AppearanceFont AppBtnStyle3Font = new AppearanceFont("Arial", 9F, true);
