@@ -19,8 +19,9 @@ public static class CartExample
     {
         AccessDatabase database = new AccessDatabase(Path.Combine(folder, "products.db"));
         database.Execute(File.ReadAllText(Path.Combine(Here, "PRBDManager.sql")));
-        database.Execute("INSERT INTO Precios VALUES ('ALB20', 1, 25.0), ('ALB20', 3, 22.0), ('MUG', 1, 8.0), ('MUG', 5, 6.5)");
-        database.Execute("INSERT INTO Albumes VALUES ('ALB20', 'album20.png')");
+        database.Execute("INSERT INTO Precios VALUES (@p0, @p1, @p2), (@p3, @p4, @p5), (@p6, @p7, @p8), (@p9, @p10, @p11)",
+            "ALB20", 1, 25.0, "ALB20", 3, 22.0, "MUG", 1, 8.0, "MUG", 5, 6.5);
+        database.Execute("INSERT INTO Albumes VALUES (@p0, @p1)", "ALB20", "album20.png");
         return database;
     }
 
