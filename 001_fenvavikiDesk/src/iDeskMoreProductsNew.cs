@@ -273,14 +273,15 @@ namespace fenvavik.iDesk
 
 		/// <summary>
 		/// The cart is loaded first, then the total is reset to 0 so reloading the same order does
-		/// not double it. Jobs with StatusID 5 are left out of the sum; an empty JobList leaves the
-		/// total at 0 and the label untouched.
+		/// not double it. Jobs with StatusID 5 are left out of the sum; an empty JobList shows a
+		/// total of 0.
 		/// </summary>
 		private void LoadData()
 		{
 			ctrlCart.LoadData(this.order);
 
 			this.CartTotalSummary = 0;
+			SetTotalSummary(0);
 
 			for (int i = 0; i < order.JobList.Length; i++) 
 			{

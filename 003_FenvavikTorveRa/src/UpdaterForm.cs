@@ -116,16 +116,17 @@ namespace Fenvavik.TorveRa
         public UpdaterForm(int proccessId, bool updateonly)
         {
             //Cargamos la configuración
-            LoadSetup();
+            bool loaded = LoadSetup();
 
             InitializeComponent();
 
             this.proccessId = proccessId;
             this.updateonly = updateonly;
 
-            // Overrides the designer's 5000 ms, so the delay before the window turns opaque comes
-            // only from the configuration.
-            tmrOpacity.Interval = setup.Config.ShowDelay;
+            // A loaded configuration overrides the designer's 5000 ms delay before the window
+            // turns opaque; without one the designer's delay stays.
+            if(loaded)
+                tmrOpacity.Interval = setup.Config.ShowDelay;
             tmrOpacity.Enabled = true;
 
             string updaterlocation = Utils.GetWyUpdateLocation();
@@ -570,14 +571,16 @@ namespace Fenvavik.TorveRa
                 {
                     // GetProcessById throws if the process has already exited; the catch logs this
                     // and the install still goes ahead.
-                    Process process = Process.GetProcessById(proccessId);
-                    TraceLog("KillCallerProcess", "Se va a cerrar el proceso padre ID: {0} Nombre: {1}", proccessId, (process != null ? process.ProcessName : "??"));
-                    if(process != null)
+                    using(Process process = Process.GetProcessById(proccessId))
                     {
-                        process.Kill();
-                        // Gives the operating system a second to release the killed process's
-                        // files before the installer starts.
-                        Thread.Sleep(1000);
+                        TraceLog("KillCallerProcess", "Se va a cerrar el proceso padre ID: {0} Nombre: {1}", proccessId, (process != null ? process.ProcessName : "??"));
+                        if(process != null)
+                        {
+                            process.Kill();
+                            // Gives the operating system a second to release the killed process's
+                            // files before the installer starts.
+                            Thread.Sleep(1000);
+                        }
                     }
                 }
             }
@@ -618,7 +621,7 @@ namespace Fenvavik.TorveRa
             TraceLog("RestartCaller", "Se va a arrancar el proceso padre {0}", setup.Config.CallerExePath);
             // Process.Start throws on an empty or invalid CallerExePath; callers either catch this
             // or let it propagate.
-            Process.Start(setup.Config.CallerExePath);
+            using(Process.Start(setup.Config.CallerExePath)) { }
         }
 
         //<summary>

@@ -80,6 +80,7 @@ namespace Fenvavik.Tests.Cart
             CartItem[] rows = All(view).OfType<CartItem>().Where(r => r.Job != null).ToArray();
             Assert.Equal(new ulong[] { 1, 2, 3 }, rows.Select(r => r.Job.JobID).OrderBy(id => id));
             Assert.True(rows.All(r => r.Visible));
+            Assert.Equal(new[] { 0, Row(1).Bottom + 5, Row(2).Bottom + 5 }, new[] { Row(1).Top, Row(2).Top, Row(3).Top });
             Assert.Equal("Total price: 45.80 €", view.lblCartTotalSummary.Text);
             Assert.Equal("25.00 €", Part<UltraLabel>(Row(2), "lbTotalPrice").Text);
             Assert.Equal("0.20 €", Part<UltraLabel>(Row(1), "lbItemPrice").Text);
@@ -238,6 +239,19 @@ namespace Fenvavik.Tests.Cart
             Assert.False(Row(3).Visible);
             Assert.Equal(5, order.JobList[2].StatusID);
             Assert.Equal("Total price: 29.80 €", view.lblCartTotalSummary.Text);
+        }
+
+        [Fact]
+        public void ANewOrderReplacesTheRowsTheirImagesAndTheTotal()
+        {
+            iDeskMoreProductsNew view = Open();
+            Image image = (Image)Part<UltraPictureBox>(Row(2), "pbImage").Image;
+
+            controller.Order = new Order { JobList = new fenvavik.OrderModel.Job[0] };
+
+            Assert.Throws<ArgumentException>(() => image.Width);
+            Assert.Empty(All(view).OfType<CartItem>().Where(r => r.Job != null));
+            Assert.Equal("Total price: 0.00 €", view.lblCartTotalSummary.Text);
         }
 
         [Fact]

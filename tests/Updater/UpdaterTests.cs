@@ -114,6 +114,19 @@ namespace Fenvavik.Tests.Updater
             KillCallers(layout.Root);
         }
 
+        [Fact]
+        public void AnUnreadableConfigStillOpensTheWindowAndChecks()
+        {
+            UpdaterLayout layout = new UpdaterLayout();
+            Directory.CreateDirectory(layout.AppData);
+            File.WriteAllText(layout.UserConfig, "not xml");
+
+            Assert.Equal(0, layout.Run("0", "false"));
+
+            Assert.Contains("Ya está actualizado. Version: 1.0.0", layout.Trace());
+            Assert.Contains("The End", layout.Trace());
+        }
+
         [Theory]
         [InlineData("wyUpdate.exe", "ejecutable de WyUpdate")]
         [InlineData("client.wyc", "fichero de cliente de WyUpdate")]

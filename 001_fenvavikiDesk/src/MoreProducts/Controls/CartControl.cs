@@ -223,10 +223,9 @@ namespace fenvavik.iDesk.MoreProducts.Controls
                     // matches; CartItem receives them as they are.
                     CartItem item = new CartItem(database, product, order, order.JobList[i], readOnly, image, imagesBasePath, currencyFormat, locale, oMessageBoxControl);
                     item.Location = new Point(0, y);
-                    // Rows dock to the top, so each new row added to the panel takes the top edge
-                    // and pushes the earlier ones down; the explicit Location is overridden by
-                    // docking.
-                    item.Dock = DockStyle.Top;
+                    // Rows stand at their computed offsets, in job order, as wide as the panel.
+                    item.Width = pnlCartItems.ClientSize.Width;
+                    item.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
                     item.JobQuantityChanges += new ChangeJobQuantityEventHandler(item_JobQuantityChanges);
                     item.EditJobClick += new EditJobQuantityEventHandler(item_EditJobClick);
                     item.DeleteJobClick += new DeleteJobEventHandler(item_DeleteJobClick);

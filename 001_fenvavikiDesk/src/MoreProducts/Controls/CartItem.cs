@@ -221,7 +221,10 @@ namespace fenvavik.iDesk.MoreProducts.Controls
                 itemPrice = System.Math.Round((double)(job.JobPriceAmount / job.JobQuantity), 2);
             }
 
+            Image oldImage = pbImage.Image as Image;
             pbImage.Image = LoadImage(GetImageName());
+            if (oldImage != null)
+                oldImage.Dispose();
             lbDescription.Text = job.LocalProductCodeDescription;
             lbJobTitle.Text = job.ProjectTitle;
             // Each printed sheet counts as two pages, so 10 sheets show as 20 pages.
@@ -336,6 +339,9 @@ namespace fenvavik.iDesk.MoreProducts.Controls
             {
                 components.Dispose();
             }
+            // The row's image is its own, loaded from a file in Initialize.
+            if (disposing && pbImage.Image is Image)
+                ((Image)pbImage.Image).Dispose();
             base.Dispose(disposing);
         }
 
