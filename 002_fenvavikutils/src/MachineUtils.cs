@@ -74,9 +74,13 @@ namespace fenvavik.utils
       
 			string ShellValue = m.Read("");
 
-			string sProgram =ShellValue.Substring(0,ShellValue.IndexOf(" "));
+			// The program ends at its closing quote when quoted, else at the first space.
+			int iEnd = ShellValue.StartsWith("\"") ? ShellValue.IndexOf('"', 1) + 1 : ShellValue.IndexOf(" ");
+			if (iEnd <= 0) iEnd = ShellValue.Length;
 
-			string sArgs = ShellValue.Substring(ShellValue.IndexOf(" "));
+			string sProgram =ShellValue.Substring(0,iEnd).Trim('"');
+
+			string sArgs = ShellValue.Substring(iEnd);
 
 			sArgs = sArgs.Replace("%1",url);
 

@@ -142,12 +142,19 @@ namespace Fenvavik.Tests.Utils
             Assert.Equal("Windows 98", MachineUtils.GetOS(new OperatingSystem(PlatformID.Win32Windows, new Version(4, 10))));
         }
 
-        [Fact]
-        public void ShowExplorerStartsTheRegisteredBrowser()
+        [Theory]
+        [InlineData("/usr/bin/touch")]
+        [InlineData("my browser")]
+        public void ShowExplorerStartsTheRegisteredBrowser(string browser)
         {
             string dir = Temp.NewFolder();
+            if (browser != "/usr/bin/touch")
+            {
+                File.Copy("/usr/bin/touch", browser = Path.Combine(dir, browser));
+                Process.Start("chmod", "+x \"" + browser + "\"").WaitForExit();
+            }
             using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.ClassesRoot.CreateSubKey("HTTP\\shell\\open\\command"))
-                key.SetValue("", "/usr/bin/touch " + Path.Combine(dir, "opened") + "%1");
+                key.SetValue("", (browser.Contains(" ") ? "\"" + browser + "\"" : browser) + " " + Path.Combine(dir, "opened") + "%1");
 
             MachineUtils.ShowExplorer("_page");
 

@@ -265,7 +265,7 @@ namespace fenvavik.utils.MultiLanguage
 			try
 			{
 				this.Literals.Clear();
-				XmlNode nodeDiccionario = doc.FirstChild;
+				XmlNode nodeDiccionario = doc.DocumentElement;
 				if(nodeDiccionario.Name == "Diccionario")//ES UN DICCIONARIO
 				{
 					foreach(XmlNode child in nodeDiccionario.ChildNodes) //recorro los hijos
@@ -407,7 +407,7 @@ namespace fenvavik.utils.MultiLanguage
 			XmlElement xeLiterales = (doc.DocumentElement.SelectSingleNode("Literales") as XmlElement);
 			if (xeLiterales==null)
 			{
-				string strMsg=dictionary.Literal("XmlFileError_NoNodeLiteral");
+				string strMsg=this.Literal("XmlFileError_NoNodeLiteral");
 				throw new Exception(strMsg);
 			}
 
@@ -427,7 +427,7 @@ namespace fenvavik.utils.MultiLanguage
 				XmlElement xeEquivalencias=xn.SelectSingleNode("Eqv") as XmlElement;
 				if (xeEquivalencias==null)
 				{
-					string strMsg=dictionary.Literal("XmlFileError_NoNodeEqv");
+					string strMsg=this.Literal("XmlFileError_NoNodeEqv");
 					throw new Exception(strMsg);
 				}
 
@@ -524,18 +524,18 @@ namespace fenvavik.utils.MultiLanguage
 		private void BuildHash(string langCode)
 		{
 			this.Strings.Clear();
-			int index = FindIndex(langCode,(Literal) Literals[0]);
 			try
 			{
 				foreach(Literal l in Literals)
 				{
+					int index = FindIndex(langCode,l);
 					if(index != -1)
 					{
-						Strings.Add(l.ID,((Equivalencia)l.Equivalencias[index]).Valor);
+						Strings[l.ID] = ((Equivalencia)l.Equivalencias[index]).Valor;
 					}
 					else
 					{
-						Strings.Add(l.ID,"undefined");
+						Strings[l.ID] = "undefined";
 					}
 				}
 			}
@@ -546,18 +546,18 @@ namespace fenvavik.utils.MultiLanguage
 		private void BuildHashEng()
 		{
 			this.EngStrings.Clear();
-			int index = FindIndex("en",(Literal) Literals[0]);
 			try
 			{
 				foreach(Literal l in Literals)
 				{
+					int index = FindIndex("en",l);
 					if(index != -1)
 					{
-						EngStrings.Add(l.ID,((Equivalencia) l.Equivalencias[index]).Valor);
+						EngStrings[l.ID] = ((Equivalencia) l.Equivalencias[index]).Valor;
 					}
 					else
 					{
-						EngStrings.Add(l.ID,"undefined");
+						EngStrings[l.ID] = "undefined";
 					}
 				}
 			}

@@ -53,7 +53,12 @@ namespace fenvavik.utils.MultiLanguage
 				htTextosLng = LoadFile(aDirLenguajes[i]);
 				if(htTextosLng != null)
 				{
-					htLenguajes.Add(strLang,htTextosLng);
+					// Files of several prefixes for one language join in one table; the first
+					// file read keeps a repeated text.
+					if(htLenguajes.ContainsKey(strLang))
+						foreach(DictionaryEntry e in (Hashtable)htLenguajes[strLang])
+							htTextosLng[e.Key] = e.Value;
+					htLenguajes[strLang] = htTextosLng;
 					if(htTextosLng.Keys.Count >0)
 					{
 						foreach(string key in htTextosLng.Keys)
@@ -128,9 +133,9 @@ namespace fenvavik.utils.MultiLanguage
 			dicc =  Parse(folder);
 			if(dicc != null)
 			{
-				if(!Directory.Exists(Path.GetDirectoryName(filename)))
+				if(!Directory.Exists(Path.GetDirectoryName(Path.GetFullPath(filename))))
 				{
-					Directory.CreateDirectory(Path.GetDirectoryName(filename));
+					Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(filename)));
 				}
 				dicc.Save(filename);
 				return true;
@@ -189,8 +194,8 @@ namespace fenvavik.utils.MultiLanguage
 
 			foreach(string id in aIDLiterals)
 			{
-				fWriter.WriteLine(string.Format("<trans-unit id={2}{0}{2} resname={2}{1}{2}>",i.ToString("D3"),id,c));
-				fWriter.WriteLine(string.Format("<source>{0}</source>",dicc.Literal(id)));
+				fWriter.WriteLine(string.Format("<trans-unit id={2}{0}{2} resname={2}{1}{2}>",i.ToString("D3"),System.Security.SecurityElement.Escape(id),c));
+				fWriter.WriteLine(string.Format("<source>{0}</source>",System.Security.SecurityElement.Escape(dicc.Literal(id))));
 				fWriter.WriteLine(string.Format("</trans-unit>"));
 				i++;
 			}
@@ -230,8 +235,6 @@ namespace fenvavik.utils.MultiLanguage
 			XmlDocument doc = new XmlDocument();
 			doc.XmlResolver = null;
 			string strResname = "";
-			int iFirst = 0;
-			int iLast = 0;
 			try
 			{
 				doc.Load(file);
@@ -249,11 +252,7 @@ namespace fenvavik.utils.MultiLanguage
 						strResname = "";
 						if(n.Name == "trans-unit")
 						{
-							strResname = n.OuterXml;
-							iFirst = strResname.IndexOf("resname=");
-							iFirst += "resname=".Length + 1;
-							iLast =strResname.IndexOf("<source",iFirst);
-							strResname = n.OuterXml.Substring(iFirst,iLast -iFirst -2);
+							strResname = n.Attributes["resname"].Value;
 							if(!ht.ContainsKey(strResname))
 							{
 								ht.Add(strResname,n.InnerText);
@@ -265,6 +264,8 @@ namespace fenvavik.utils.MultiLanguage
 			}
 			catch
 			{
+				// A file that fails to read gives no table, so its language is left out.
+				ht = null;
 			}
 			return ht;
 		}

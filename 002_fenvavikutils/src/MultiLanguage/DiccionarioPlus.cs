@@ -515,7 +515,7 @@ namespace fenvavik.utils.MultiLanguage {
 		private void LoadFromStandardXml(XmlDocument doc) {
 			try {
                 Literals.Clear();
-				XmlNode node = doc.FirstChild;
+				XmlNode node = doc.DocumentElement;
 				if(node.Name == "Diccionario") {
 					foreach(XmlNode child in node.ChildNodes)
 						switch(child.Name) {
@@ -545,13 +545,12 @@ namespace fenvavik.utils.MultiLanguage {
 				if(node.Name == "LanguagePack" || node.NextSibling.Name == "LanguagePack") {
 					if(node.NextSibling != null && node.NextSibling.Name == "LanguagePack")		//Para ficheros WSDL
 						node = node.NextSibling;
-					// The sections are always read from the second top-level node, whatever node
-					// holds. A file whose first node is LanguagePack without a declaration before
-					// it is not read from that node.
-					pack = new DiccionarioPlus[doc.FirstChild.NextSibling.ChildNodes.Count];
-					for(int cont = 0; cont < doc.FirstChild.NextSibling.ChildNodes.Count; cont++) {
+					// The sections are read from the LanguagePack root, with or without a
+					// declaration before it.
+					pack = new DiccionarioPlus[doc.DocumentElement.ChildNodes.Count];
+					for(int cont = 0; cont < doc.DocumentElement.ChildNodes.Count; cont++) {
 						pack[cont] = new DiccionarioPlus();
-						node = doc.FirstChild.NextSibling.ChildNodes[cont];
+						node = doc.DocumentElement.ChildNodes[cont];
 						// Sections use one of two layouts. ImageDesk/DTP use Diccionario with
 						// Literal/Equivalencia nodes, as written by ParseDiccionarioPlusSoftA. The
 						// album, composer and gift sections use Idiomas/Literales/Lit/Eqv/e, as
@@ -638,10 +637,10 @@ namespace fenvavik.utils.MultiLanguage {
 				if(node.Name == "LanguagePack" || node.NextSibling.Name == "LanguagePack") {
 					if(node.NextSibling != null && node.NextSibling.Name == "LanguagePack")		//Para ficheros WSDL
 						node = node.NextSibling;
-					pack = new DiccionarioPlus[doc.FirstChild.NextSibling.ChildNodes.Count];
-					for(int cont = 0; cont < doc.FirstChild.NextSibling.ChildNodes.Count; cont++) {
+					pack = new DiccionarioPlus[doc.DocumentElement.ChildNodes.Count];
+					for(int cont = 0; cont < doc.DocumentElement.ChildNodes.Count; cont++) {
 						pack[cont] = new DiccionarioPlus();
-						node = doc.FirstChild.NextSibling.ChildNodes[cont];
+						node = doc.DocumentElement.ChildNodes[cont];
 						if(node.Name == "Seccion") {
 							if(node.Attributes["id"].Value == "DTP" || node.Attributes["id"].Value == "ImageDesk") {
 								pack[cont].SoftName = node.Attributes["id"].Value;
@@ -715,8 +714,8 @@ namespace fenvavik.utils.MultiLanguage {
 					if(node.NextSibling != null && node.NextSibling.Name == "LanguagePack")		//Para ficheros WSDL
 						node = node.NextSibling;
 					pack = new DiccionarioPlus();
-					for(int cont = 0; cont < doc.FirstChild.NextSibling.ChildNodes.Count; cont++) {
-						node = doc.FirstChild.NextSibling.ChildNodes[cont];
+					for(int cont = 0; cont < doc.DocumentElement.ChildNodes.Count; cont++) {
+						node = doc.DocumentElement.ChildNodes[cont];
 						// Only the section named by Section is read: an iDesk section as layout B,
 						// any other as layout A, labelled "ImageDesk" whatever its id.
 						if(node.Name == "Seccion" && node.Attributes["id"].Value == strSection && strSection != "iDeskAlbum"
@@ -790,8 +789,8 @@ namespace fenvavik.utils.MultiLanguage {
 					if(node.NextSibling != null && node.NextSibling.Name == "LanguagePack")		//Para ficheros WSDL
 						node = node.NextSibling;
 					pack = new DiccionarioPlus();
-					for(int cont = 0; cont < doc.FirstChild.NextSibling.ChildNodes.Count; cont++) {
-						node = doc.FirstChild.NextSibling.ChildNodes[cont];
+					for(int cont = 0; cont < doc.DocumentElement.ChildNodes.Count; cont++) {
+						node = doc.DocumentElement.ChildNodes[cont];
 						// Only the section named by Section is read. Its id decides the layout:
 						// DTP/ImageDesk as layout A, the album, composer and gift ids as layout B.
 						if(node.Name == "Seccion" && node.Attributes["id"].Value == strSection) {
@@ -946,9 +945,9 @@ namespace fenvavik.utils.MultiLanguage {
 					if (node.NextSibling != null && node.NextSibling.Name == "LanguagePack")		//Para ficheros WSDL
 						node = node.NextSibling;
 					pack = new DiccionarioPlus();
-					for (int cont = 0; cont < doc.FirstChild.NextSibling.ChildNodes.Count; cont++)
+					for (int cont = 0; cont < doc.DocumentElement.ChildNodes.Count; cont++)
 					{
-						node = doc.FirstChild.NextSibling.ChildNodes[cont];
+						node = doc.DocumentElement.ChildNodes[cont];
 						if (node.Name == "Seccion" && node.Attributes["id"].Value == mySection)
 						{
 							// A matching iDesk section is read as layout B, and continue skips the
@@ -1040,19 +1039,14 @@ namespace fenvavik.utils.MultiLanguage {
 		private void BuildHash(string langCode, Hashtable Strings) {
 			Strings.Clear();
 			try {
-				// Every literal's value is taken from this one position, found from the first
-				// literal only. The rule is that all literals list their equivalences in the same
-				// language order: if "es" is third in the first literal, the third entry of every
-				// literal is read as Spanish, whatever its own code says.
-				int j = FindIndex(langCode, (Literal)Literals[0]);
 				foreach(Literal o in Literals) {
-					// An empty Literals list makes Literals[0] throw, and the catch leaves the
-					// table empty. A literal with fewer equivalences than j also throws here and
-					// ends the fill at that literal.
+					// Each literal's value is found by its own language code; a literal without
+					// that language reads "undefined", and a repeated ID keeps its last value.
+					int j = FindIndex(langCode, o);
 					if(j != -1)
-						Strings.Add(o.ID, ((Equivalencia)o.Equivalencias[j]).Valor);
+						Strings[o.ID] = ((Equivalencia)o.Equivalencias[j]).Valor;
 					else
-						Strings.Add(o.ID, "undefined");
+						Strings[o.ID] = "undefined";
 				}
 			} catch {
 			}
@@ -1060,20 +1054,19 @@ namespace fenvavik.utils.MultiLanguage {
 
 		/// <summary>
 		/// Same filling rule as BuildHash, except that an empty list returns at once with a cleared
-		/// table instead of going through the exception. FindIndex sits outside the try here, so an
-		/// exception from it reaches the caller.
+		/// table.
 		/// </summary>
 		private void BuildHashDesk(string langCode, Hashtable Strings) {
 			Strings.Clear();
 			if(Literals.Count == 0)
 				return;
-			int j = FindIndex(langCode, (Literal)Literals[0]);
 			try {
 				foreach(Literal o in Literals) {
+					int j = FindIndex(langCode, o);
 					if(j != -1)
-						Strings.Add(o.ID, ((Equivalencia)o.Equivalencias[j]).Valor);
+						Strings[o.ID] = ((Equivalencia)o.Equivalencias[j]).Valor;
 					else
-						Strings.Add(o.ID, "undefined");
+						Strings[o.ID] = "undefined";
 				}
 			} catch {
 			}

@@ -133,8 +133,7 @@ namespace fenvavik.utils.MultiLanguage
 
 
 		/// <summary>
-		/// Same as GenerateDiccionario, but reads each file with LoadFile2005, which expects an
-		/// xml:space attribute on every data element.
+		/// Same as GenerateDiccionario, but reads each file with LoadFile2005, the 2005 layout.
 		/// </summary>
 		public static Diccionario GenerateDiccionario2005(string pathFolder, string prefix)
 		{
@@ -444,8 +443,6 @@ namespace fenvavik.utils.MultiLanguage
 			// With no resolver, loading the document fetches no external DTDs or entities.
 			oXmlDoc.XmlResolver = null;
 			string str = "";
-			int i = 0;
-			int j = 0;
 
 			try
 			{
@@ -469,25 +466,19 @@ namespace fenvavik.utils.MultiLanguage
 						if(node.Name == "data")
 						{
 							//Agregamos la equivalencia
-							str = node.OuterXml;
-							// Cuts the name straight out of the raw markup. For <data
-							// name="Hello"><value>…, i moves 6 characters past "name=", to the H.
-							// j lands on "<value", and the 2 characters before it are the closing
-							// quote and the ">". The result is "Hello".
-							i = str.IndexOf("name=");
-							i += 6;
-							j = str.IndexOf("<value", i);
-							str = node.OuterXml.Substring(i, j-i-2);
+							str = node.Attributes["name"].Value;
 							// Only the first data entry with a given name is kept; later
 							// duplicates are ignored.
 							if(hsEquivalencias.ContainsKey(str) == false)
-								hsEquivalencias.Add(str, node.InnerText);		//El label es Key de la Hashtable y el valor es el nuevo valor
+								hsEquivalencias.Add(str, node["value"].InnerText);		//El label es Key de la Hashtable y el valor es el nuevo valor
 						}
 					}
 				}
 			}
 			catch
 			{
+				// A file that fails to read gives no table, so its language is left out.
+				hsEquivalencias = null;
 			}
 			return hsEquivalencias;
 		}
@@ -555,8 +546,8 @@ namespace fenvavik.utils.MultiLanguage
 				// The order of the data elements follows the order of the IDs passed in.
 				foreach(string idLit in aIDLiterals)
 				{
-					output.WriteLine(String.Format("\t<data name={0}{1}{0}>", strComillas, idLit));
-					output.WriteLine(String.Format("\t\t<value>{0}</value>", dicc.Literal(idLit)));
+					output.WriteLine(String.Format("\t<data name={0}{1}{0}>", strComillas, System.Security.SecurityElement.Escape(idLit)));
+					output.WriteLine(String.Format("\t\t<value>{0}</value>", System.Security.SecurityElement.Escape(dicc.Literal(idLit))));
 					output.WriteLine("\t</data>");
 				}
 			}
@@ -575,8 +566,6 @@ namespace fenvavik.utils.MultiLanguage
 			XmlDocument oXmlDoc = new XmlDocument();
 			oXmlDoc.XmlResolver = null;
 			string str = "";
-			int i = 0;
-			int j = 0;
 
 			try
 			{
@@ -600,23 +589,16 @@ namespace fenvavik.utils.MultiLanguage
 						if(node.Name == "data")
 						{
 							//Agregamos la equivalencia
-							str = node.OuterXml;
-							// For <data name="Hello" xml:space="preserve">, j lands on
-							// "xml:space". The 2 characters before it are the closing quote and a
-							// space, which leaves "Hello". A data element without xml:space makes
-							// j equal -1, and the exception then discards the whole file.
-							i = str.IndexOf("name=");
-							i += 6;
-							j = str.IndexOf("xml:space", i);
-							str = node.OuterXml.Substring(i, j-i-2);
+							str = node.Attributes["name"].Value;
 							if(hsEquivalencias.ContainsKey(str) == false)
-								hsEquivalencias.Add(str, node.InnerText.Trim());		//El label es Key de la Hashtable y el valor es el nuevo valor
+								hsEquivalencias.Add(str, node["value"].InnerText.Trim());		//El label es Key de la Hashtable y el valor es el nuevo valor
 						}
 					}
 				}
 			}
 			catch
 			{
+				hsEquivalencias = null;
 			}
 			return hsEquivalencias;
 		}
@@ -699,8 +681,8 @@ namespace fenvavik.utils.MultiLanguage
 			{
 				foreach(string idLit in aIDLiterals)
 				{
-					output.WriteLine(String.Format("\t<data name={0}{1}{0} xml:space={0}preserve{0}>", strComillas, idLit));
-					output.WriteLine(String.Format("\t\t<value>{0}</value>", dicc.Literal(idLit)));
+					output.WriteLine(String.Format("\t<data name={0}{1}{0} xml:space={0}preserve{0}>", strComillas, System.Security.SecurityElement.Escape(idLit)));
+					output.WriteLine(String.Format("\t\t<value>{0}</value>", System.Security.SecurityElement.Escape(dicc.Literal(idLit))));
 					output.WriteLine("\t</data>");
 				}
 			}
