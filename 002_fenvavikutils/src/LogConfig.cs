@@ -27,10 +27,12 @@ namespace fenvavik.utils {
 		public void LoadConfig(string file) {
 			try {
 				System.Xml.Serialization.XmlSerializer s = new System.Xml.Serialization.XmlSerializer(typeof(LogConfig));
-				System.Xml.XmlTextReader reader	= new System.Xml.XmlTextReader(file);
-				reader.XmlResolver = null;
-				
-				LogConfig conf = (LogConfig)s.Deserialize(reader);
+				LogConfig conf;
+				using(System.Xml.XmlTextReader reader	= new System.Xml.XmlTextReader(file)) {
+					reader.XmlResolver = null;
+					
+					conf = (LogConfig)s.Deserialize(reader);
+				}
 				
 				Copy(conf);
 			}

@@ -98,10 +98,10 @@ int GetDiskFreeSpaceEx(const char *root, uint64_t *available, uint64_t *total, u
     return 1;
 }
 
-long SetErrorMode(long mode)
+unsigned int SetErrorMode(unsigned int mode)
 {
-    static long current;
-    long previous = current;
+    static unsigned int current;
+    unsigned int previous = current;
     current = mode;
     return previous;
 }

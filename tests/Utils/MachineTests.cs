@@ -119,6 +119,30 @@ namespace Fenvavik.Tests.Utils
             thread.CompleteCallback += (target, data) => handed = data;
             thread.Download();
             Assert.Equal(body, handed);
+            File.Open(file, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
+        }
+
+        [Fact]
+        public void DownloadFailuresReachTheCaller()
+        {
+            string refused = "http://127.0.0.1:" + FreePort() + "/file.bin";
+            TcpListener server = new TcpListener(IPAddress.Loopback, 0);
+            server.Start();
+            new Thread(() =>
+            {
+                using (Socket client = server.AcceptSocket())
+                {
+                    client.Receive(new byte[4096]);
+                    client.Send(System.Text.Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: 5000\r\n\r\n" + new string('x', 100)));
+                }
+            }) { IsBackground = true }.Start();
+            string cut = "http://127.0.0.1:" + ((IPEndPoint)server.LocalEndpoint).Port + "/file.bin";
+            string file = Path.Combine(Temp.NewFolder(), "out.bin");
+
+            Assert.Throws<WebException>(() => new WebDownload().Download(refused, null));
+            Assert.ThrowsAny<Exception>(() => new WebDownload().Download(cut, null));
+            Assert.Throws<WebException>(() => new DownloadThread { DownloadUrl = refused, TargetFileName = file }.Download());
+            File.Open(file, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
         }
 
         [Fact]

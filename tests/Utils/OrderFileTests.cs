@@ -102,6 +102,7 @@ namespace Fenvavik.Tests.Utils
 
             Batch[] jobs = IOF2Manager.CreateJobs(batch, IOF2Manager.GetJobs(batch));
             Assert.Equal(new[] { 2, 1 }, new[] { jobs[0].Roll.Frame.Length, jobs[1].Roll.Frame.Length });
+            Assert.Equal(new uint[] { 2, 1 }, new[] { jobs[0].Roll.NumberOfFrames, jobs[1].Roll.NumberOfFrames });
 
             string file = Path.Combine(dir, "batch.iof");
             IOF2Manager.Save(file, "clave", batch);
@@ -161,8 +162,116 @@ namespace Fenvavik.Tests.Utils
             Directory.CreateDirectory(copies);
             Directory.CreateDirectory(Path.Combine(dir, "plain"));
             frame.CopiaYEncripta(dir, copies, "clave");
+            Exclusive(plain);
             frame.CopiaYDesencripta(copies, Path.Combine(dir, "plain"), "clave");
             Assert.Equal(jpeg, File.ReadAllBytes(Path.Combine(dir, "plain", "a.jpg")));
+
+            Frame.EncriptaFoto(plain, secret + "2", "clave");
+            Assert.Throws<IOException>(() => Frame.DesencriptaFoto(secret + "2", back, "clave"));
+            Exclusive(secret + "2");
+            using (File.Open(plain, FileMode.Open, FileAccess.Read, FileShare.None))
+                Assert.Throws<IOException>(() => Frame.EncriptaFoto(plain, secret + "3", "clave"));
+            Assert.False(File.Exists(secret + "3"));
+
+            new byte[] { 0xe1, 0, 16, 0x45, 0x78, 0x69, 0x66 }.CopyTo(jpeg, 3);
+            File.WriteAllBytes(plain, jpeg);
+            Frame.EncriptaFoto(plain, secret + "4", "clave");
+            Assert.True(Frame.DesencriptaFotoYComprueba(secret + "4", "clave", ref error));
+            Assert.Equal(jpeg, File.ReadAllBytes(secret + "4"));
+        }
+
+        /// <summary>Fails while any stream still holds the file.</summary>
+        static void Exclusive(string file)
+        {
+            File.Open(file, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
+        }
+
+        [Fact]
+        public void CryptStreamsWriteOneBlockWhateverTheFlushesAndReadAtAnOffset()
+        {
+            string file = Path.Combine(Temp.NewFolder(), "data.enc"), file2 = file + "2";
+            byte[] abc = { 1, 2, 3 };
+            IOF2CryptStream writer = new IOF2CryptStream(new FileStream(file, FileMode.Create, FileAccess.Write), "clave");
+            IOF2CryptStream2 writer2 = new IOF2CryptStream2(new FileStream(file2, FileMode.Create, FileAccess.Write), "clave");
+            foreach (Stream stream in new Stream[] { writer, writer2 })
+            {
+                stream.Write(abc, 0, 3);
+                stream.Flush();
+                stream.Write(abc, 0, 3);
+                stream.Close();
+            }
+
+            IOF2CryptStream reader = new IOF2CryptStream(new FileStream(file, FileMode.Open, FileAccess.Read), "clave");
+            byte[] buffer = new byte[10];
+            Assert.Equal(3, reader.Read(buffer, 7, 3));
+            Assert.Equal(3, reader.Read(buffer, 0, 3));
+            reader.Close();
+            Assert.Equal(new byte[] { 1, 2, 3, 0, 0, 0, 0, 1, 2, 3 }, buffer);
+            IOF2CryptStream2 reader2 = new IOF2CryptStream2(new FileStream(file2, FileMode.Open, FileAccess.Read), "clave");
+            Assert.Equal(new byte[] { 1, 2, 3, 1, 2, 3 }, new BinaryReader(reader2).ReadBytes(10));
+            reader2.Close();
+        }
+
+        [Fact]
+        public void ProtectedLoadsOfAShortFileFailAndReleaseIt()
+        {
+            string file = Path.Combine(Temp.NewFolder(), "short.iof");
+            File.WriteAllBytes(file, new byte[2]);
+
+            Assert.Throws<IOException>(() => IOF2Manager.Load(file, "clave"));
+            Exclusive(file);
+            Assert.Throws<IOException>(() => IOF3Manager.Load(file, "clave"));
+            Exclusive(file);
+        }
+
+        [Fact]
+        public void BatchRulesForFormatsJobsPrintCountsAndEmptyRolls()
+        {
+            fenvavik.utils.IOF2.FrameWork fill = new fenvavik.utils.IOF2.FrameWork { LocalProductCode = "10x15" };
+            fenvavik.utils.IOF2.FrameWork fit = new fenvavik.utils.IOF2.FrameWork(fill) { ImageFillFlag = 1 };
+            Assert.True(fill.Equals(fit));
+            Assert.Equal(fill.GetHashCode(), fit.GetHashCode());
+
+            fill.PrintFormat = "10x15";
+            fill.Validate();
+            Assert.Equal(new uint[] { 10, 15 }, new[] { fill.PrintWidth, fill.PrintHeight });
+
+            Batch batch = NewBatch();
+            batch.Roll.Frame[0].FrameWork.PrintsRequested = 0;
+            batch.Roll.Frame[1].FrameWork.PrintsRequested = batch.Roll.Frame[2].FrameWork.PrintsRequested = 2;
+            Assert.Equal(0u, IOF2Manager.CommonPrintsRequested(batch));
+
+            string file = Path.Combine(Temp.NewFolder(), "empty.xml");
+            IOF2Manager.Save(file, IOF2Manager.CreateBatch(1));
+            File.WriteAllText(file, System.Text.RegularExpressions.Regex.Replace(File.ReadAllText(file), "<Frame>.*</Frame>", "", System.Text.RegularExpressions.RegexOptions.Singleline));
+            Assert.Equal(0u, IOF2Manager.Load(file).Roll.NumberOfFrames);
+        }
+
+        [Fact]
+        public void OrderTotalAndDatesFollowTheirRules()
+        {
+            OrderData data = new OrderData();
+            Job first = data.AddNewJob();
+            first.JobPriceAmount = 10;
+            data.AddNewJob().JobPriceAmount = 5;
+            data.Validate();
+            Assert.Equal(15f, data.OrderPriceAmount);
+            data.DeleteJob(0);
+            Assert.Equal(5f, data.OrderPriceAmount);
+
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                IOFDateTime date = new IOFDateTime(new IOFDateTime(24, 6, 2005, 11, 45, 36).ToString());
+                Assert.Equal("24/06/2005 11:45:36", date.ToString());
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+            Assert.Throws<FormatException>(() => new IOFDateTime("24/06/2005"));
+            Assert.Equal(24u, IOF3Manager.ParseIOF2DateTime("24.06.2005: 11:45:36").Day);
         }
 
         [Fact]

@@ -129,10 +129,11 @@ namespace Fenvavik.Tests.Utils
             Exception error = null;
             try { Fail(); } catch (Exception ex) { error = ex; }
             string message = null;
+            Form shown = null;
             Timer timer = new Timer { Interval = 200 };
             timer.Tick += (s, e) =>
             {
-                Form form = Application.OpenForms.OfType<ExceptionForm>().FirstOrDefault();
+                Form form = shown = Application.OpenForms.OfType<ExceptionForm>().FirstOrDefault();
                 if (form == null) return;
                 timer.Stop();
                 message = form.Text + "|" + form.Controls.Find("tbxMessage", true)[0].Text + "|" + form.Controls.Find("tbxMethodName", true)[0].Text;
@@ -143,6 +144,7 @@ namespace Fenvavik.Tests.Utils
             ExceptionForm.Show(error, "Fallo");
 
             Assert.Equal("Fallo|boom|Fail", message);
+            Assert.True(shown.IsDisposed);
         }
 
         [Fact]

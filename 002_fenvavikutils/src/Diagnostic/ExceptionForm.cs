@@ -440,6 +440,8 @@ namespace fenvavik.utils.Diagnostic
 			// visible.
 			frm.ShowDetails = showdetails;
 			frm.ShowDialog();
+			// A form closed after ShowDialog is hidden, not disposed.
+			frm.Dispose();
 		}
 
 		public void SetData(Exception ex)

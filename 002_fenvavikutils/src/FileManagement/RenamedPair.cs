@@ -30,6 +30,7 @@ namespace fenvavik.utils.FileManagement
             NewName = toCopy.NewName;
             Size = toCopy.Size;
             OriginalPath = toCopy.OriginalPath;
+            MediaNum = toCopy.MediaNum;
         }
     }
 }

@@ -51,7 +51,7 @@ namespace fenvavik.utils.FileManagement
 		/// Passed to SetErrorMode, this makes calls on a drive without media fail quietly instead
 		/// of raising a system error box; the mode holds for the whole process.
 		/// </summary>
-		private static readonly long SEM_FAILCRITICALERRORS = 0x0001;
+		private static readonly uint SEM_FAILCRITICALERRORS = 0x0001;
 		
 		[DllImport("kernel32.dll",EntryPoint="GetVolumeInformation")]
 		private static extern long GetVolumeInformation(string PathName, StringBuilder VolumeNameBuffer, uint VolumeNameSize, ref uint VolumeSerialNumber, ref uint MaximumComponentLength, ref uint FileSystemFlags, StringBuilder FileSystemNameBuffer, uint FileSystemNameSize);
@@ -75,7 +75,7 @@ namespace fenvavik.utils.FileManagement
 		private static extern long DeviceIoControl(long hDevice, long controlMode, StringBuilder lpInBuffer, long nInBufferSize, StringBuilder lpOutBuffer, long nOutBufferSize, long lpBytesReturned, StringBuilder lpOverlapped);
 		
 		[DllImport("kernel32.dll",EntryPoint="SetErrorMode")]
-		private static extern long SetErrorMode(long errorMode);
+		private static extern uint SetErrorMode(uint errorMode);
 		
 		private string driveLetter;
 		
@@ -193,11 +193,12 @@ namespace fenvavik.utils.FileManagement
 			StringBuilder VolumeNameBuffer = new StringBuilder(256);
 			StringBuilder FileSystemNameBuffer = new StringBuilder(256);
 
+			// Set before the first query, so a drive with no media raises no system error box.
+			SetErrorMode(SEM_FAILCRITICALERRORS);
+
 			// Results of the native calls are not checked; when one fails, its values stay at zero
 			// or empty, so a drive with no media can show size 0 and serial "0".
 			GetVolumeInformation(root, VolumeNameBuffer, (uint) VolumeNameBuffer.Capacity, ref VolumeSerialNumber, ref MaximumComponentLength, ref FileSystemFlags, FileSystemNameBuffer, (uint) FileSystemNameBuffer.Capacity);
-			
-			SetErrorMode(SEM_FAILCRITICALERRORS);
 
 			// GetDriveType codes line up with System.IO.DriveType, so the result is cast directly.
 			uint result = GetDriveType(root);

@@ -74,8 +74,15 @@ namespace fenvavik.utils.IOF {
 			}
 			finally
 			{
-				// The writer is flushed and closed before its stream; the readers are closed
-				// before their underlying file.
+				// The readers are closed before their underlying file, and before the writer,
+				// so a failing flush of the written file leaves none of them open. The writer is
+				// flushed and closed before its stream.
+				if(reader != null)
+					reader.Close();
+				if(iof2 != null)
+					iof2.Close();
+				if(inputFile != null)
+					inputFile.Close();
 				if(writer != null)
 				{
 					writer.Flush();
@@ -83,12 +90,6 @@ namespace fenvavik.utils.IOF {
 				}
 				if(stream != null)
 					stream.Close();
-				if(reader != null)
-					reader.Close();
-				if(iof2 != null)
-					iof2.Close();
-				if(inputFile != null)
-					inputFile.Close();
 			}
 		}
 
@@ -104,17 +105,26 @@ namespace fenvavik.utils.IOF {
 			FileInfo ofi = new FileInfo( origen );
 			int count    = (int)ofi.Length;
 
-			FileStream stream   = File.Open( destino, FileMode.CreateNew, FileAccess.Write, FileShare.None );
-			IOF2CryptStream iof2 = new IOF2CryptStream( stream, password );
-
+			// The source is opened first and always closed, so a source that cannot be read
+			// leaves no destination behind.
 			FileStream inputFile = File.OpenRead( origen );
-			BinaryReader reader = new BinaryReader( inputFile, System.Text.Encoding.Default );
-			BinaryWriter writer = new BinaryWriter( iof2, System.Text.Encoding.Default );
-			// The plain file is read whole into memory and written through the crypt stream in a
-			// single call.
-			writer.Write( reader.ReadBytes( count ) );
-			writer.Flush();
-			writer.Close();
+			try
+			{
+				FileStream stream   = File.Open( destino, FileMode.CreateNew, FileAccess.Write, FileShare.None );
+				IOF2CryptStream iof2 = new IOF2CryptStream( stream, password );
+
+				BinaryReader reader = new BinaryReader( inputFile, System.Text.Encoding.Default );
+				BinaryWriter writer = new BinaryWriter( iof2, System.Text.Encoding.Default );
+				// The plain file is read whole into memory and written through the crypt stream in
+				// a single call.
+				writer.Write( reader.ReadBytes( count ) );
+				writer.Flush();
+				writer.Close();
+			}
+			finally
+			{
+				inputFile.Close();
+			}
 		}
 
 		/// <summary>
@@ -138,8 +148,8 @@ namespace fenvavik.utils.IOF {
 		}
 
 		/// <summary>
-		/// Checks the first 16 bytes for the JPEG start marker followed by the APP0 "JFIF" segment
-		/// marker.
+		/// Checks the first 16 bytes for the JPEG start marker followed by the APP0 "JFIF" or the
+		/// APP1 "Exif" segment marker.
 		/// </summary>
 		static bool is_valid_jpeg_header(byte[] data) {
 			int BUF_SIZE=16;
@@ -151,11 +161,11 @@ namespace fenvavik.utils.IOF {
 				case 1: if (data[n]!=0xd8) { return false; } break;
 				case 2: if (data[n]!=0xff) { return false; } break;
 				// Bytes 4 and 5 hold the segment length and are not checked.
-				case 3: if (data[n]!=0xe0) { return false; } break;
-				case 6: if (data[n]!=0x4a) { return false; } break;
-				case 7: if (data[n]!=0x46) { return false; } break;
-				case 8: if (data[n]!=0x49) { return false; } break;
-				case 9: if (data[n]!=0x46) { return false; } break;
+				case 3: if (data[n]!=0xe0 && data[n]!=0xe1) { return false; } break;
+				case 6: if (data[n]!=(data[3]==0xe0 ? 0x4a : 0x45)) { return false; } break;
+				case 7: if (data[n]!=(data[3]==0xe0 ? 0x46 : 0x78)) { return false; } break;
+				case 8: if (data[n]!=(data[3]==0xe0 ? 0x49 : 0x69)) { return false; } break;
+				case 9: if (data[n]!=(data[3]==0xe0 ? 0x46 : 0x66)) { return false; } break;
 				}
 			}
 			return true;
@@ -306,31 +316,37 @@ namespace fenvavik.utils.IOF {
 		}
 
 		/// <summary>
-		/// Decrypts origen into a new file at destino; throws if destino already exists. Nothing is
-		/// closed if a step throws.
+		/// Decrypts origen into a new file at destino; throws if destino already exists. The source
+		/// is closed whether or not a step throws.
 		/// </summary>
 		public static void DesencriptaFoto( string origen, string destino, string password)
 		{
 		  	FileInfo nfi = new FileInfo( origen );
 			int count    = (int)nfi.Length;
 		  	FileStream stream   = File.Open( origen, FileMode.Open, FileAccess.Read, FileShare.Read );
-		  	IOF2CryptStream iof2 = new IOF2CryptStream( stream, password );
-		  
-		  
-		  	BinaryReader reader = new BinaryReader( iof2, System.Text.Encoding.Default );
-		  
-		  	//write dest file
-		  	FileStream outputFile   = File.Open( destino, FileMode.CreateNew, FileAccess.Write, FileShare.None );
-		  	BinaryWriter writerr = new BinaryWriter( outputFile, System.Text.Encoding.Default );
-		  
-		  	writerr.Write( reader.ReadBytes( count ) ); 
-		  	writerr.Flush();
-		  	writerr.Close();
-		  	reader.Close();
-		  	iof2.Close();
-		  	stream.Close();
-		  	outputFile.Close();
-		  
+			try
+			{
+				IOF2CryptStream iof2 = new IOF2CryptStream( stream, password );
+
+
+				BinaryReader reader = new BinaryReader( iof2, System.Text.Encoding.Default );
+
+				//write dest file
+				FileStream outputFile   = File.Open( destino, FileMode.CreateNew, FileAccess.Write, FileShare.None );
+				BinaryWriter writerr = new BinaryWriter( outputFile, System.Text.Encoding.Default );
+
+				writerr.Write( reader.ReadBytes( count ) ); 
+				writerr.Flush();
+				writerr.Close();
+				reader.Close();
+				iof2.Close();
+				stream.Close();
+				outputFile.Close();
+			}
+			finally
+			{
+				stream.Close();
+			}
 		}
 
 		/// <summary>
@@ -342,19 +358,28 @@ namespace fenvavik.utils.IOF {
 			int count    = (int)nfi.Length;
 
 
-			FileStream stream   = File.Open( destino, FileMode.CreateNew, FileAccess.Write, FileShare.None );
-			IOF2CryptStream iof2 = new IOF2CryptStream( stream, password );
-
+			// The source is opened first and always closed, so a source that cannot be read
+			// leaves no destination behind.
 			FileStream inputFile = File.OpenRead( origen );
-			BinaryReader reader = new BinaryReader( inputFile, System.Text.Encoding.Default );
-			BinaryWriter writerr = new BinaryWriter( iof2, System.Text.Encoding.Default );
-			writerr.Write( reader.ReadBytes( count ) );
-			writerr.Flush();
-			writerr.Close();
-			reader.Close();
-			inputFile.Close();
-			iof2.Close();
-			stream.Close();
+			try
+			{
+				FileStream stream   = File.Open( destino, FileMode.CreateNew, FileAccess.Write, FileShare.None );
+				IOF2CryptStream iof2 = new IOF2CryptStream( stream, password );
+
+				BinaryReader reader = new BinaryReader( inputFile, System.Text.Encoding.Default );
+				BinaryWriter writerr = new BinaryWriter( iof2, System.Text.Encoding.Default );
+				writerr.Write( reader.ReadBytes( count ) );
+				writerr.Flush();
+				writerr.Close();
+				reader.Close();
+				inputFile.Close();
+				iof2.Close();
+				stream.Close();
+			}
+			finally
+			{
+				inputFile.Close();
+			}
 		}
 
 		[XmlElement("FrameNumber")]

@@ -29,12 +29,14 @@ namespace fenvavik.utils.IOF
 		}
 
 		/// <summary>
-		/// Expects "dd/MM/yyyy HH:mm:ss", the same format ToString writes.
+		/// Expects "dd/MM/yyyy HH:mm:ss", the same format ToString writes; any other shape throws.
 		/// </summary>
 		public IOFDateTime(string datetime)
 		{
 			if(datetime==null)
 				throw new System.ArgumentNullException("string");
+			if(datetime.Split('/',':',' ').Length != 6)
+				throw new System.FormatException(datetime);
 			FromString(datetime);
 		}
 
@@ -115,7 +117,7 @@ namespace fenvavik.utils.IOF
 			// Throws ArgumentOutOfRangeException if the fields do not form a real date, such as
 			// month 0 or 31 February.
 			System.DateTime dt = new System.DateTime(this.year,(int) this.month, (int)this.day, (int)this.hour , (int) this.minute,(int)this.second);
-		    return dt.ToString("dd/MM/yyyy HH:mm:ss");
+		    return dt.ToString("dd/MM/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
 		}
 
 		public string ToString(string format)

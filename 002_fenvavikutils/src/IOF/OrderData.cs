@@ -612,12 +612,9 @@ namespace fenvavik.utils.IOF {
 		#region Validation
 
 		public virtual void Validate(){
-			if (orderPriceAmount == 0){
-				orderPriceAmount = 0;
-				foreach (Job job in jobList){
-					orderPriceAmount += job.JobPriceAmount;
-				}
-
+			orderPriceAmount = 0;
+			foreach (Job job in jobList){
+				orderPriceAmount += job.JobPriceAmount;
 			}
 			
 			numberOfFrames = (uint)frameList.Count;

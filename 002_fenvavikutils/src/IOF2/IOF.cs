@@ -231,12 +231,12 @@ namespace fenvavik.utils.IOF2
 					if (tmpFormatAdjust.IndexOf ("sin_bandas_blancas")!=-1) ImageFillFlag = 0;
 					if (tmpFormatAdjust.IndexOf ("conbandasblancas")!=-1) ImageFillFlag = 1;
 				}
-				if (PrintFormat != "0x0" && PrintWidth == 0 && PrintHeight == 0) {
-					String[] values = PrintFormat.ToLower ().Split (new char[] { 'x' }, 2);
-					if (values.Length == 2) {
-						PrintWidth = (uint)int.Parse (values[0]);
-						PrintHeight = (uint)int.Parse (values[1]);
-					}
+			}
+			if (PrintFormat != "0x0" && PrintWidth == 0 && PrintHeight == 0) {
+				String[] values = PrintFormat.ToLower ().Split (new char[] { 'x' }, 2);
+				if (values.Length == 2) {
+					PrintWidth = (uint)int.Parse (values[0]);
+					PrintHeight = (uint)int.Parse (values[1]);
 				}
 			}
 		}
@@ -246,7 +246,7 @@ namespace fenvavik.utils.IOF2
 			uint hash = PrintHeight ^ PrintWidth ^ 
 				(uint) LocalProductCode.GetHashCode() 
 				^ PaperSurface ^ WhiteBorderWidth 
-				^ ImageFillFlag ^ (uint) LocalProductCodeDescription.GetHashCode();
+				^ (uint) LocalProductCodeDescription.GetHashCode();
 			return (int)hash;
 		}
 
@@ -308,6 +308,7 @@ namespace fenvavik.utils.IOF2
 		private static readonly byte[] DefaultKey = System.Text.Encoding.ASCII.GetBytes("KEY_PLACEHOLDER!");
 
 		private int readPos;
+		private bool closing = false;
 		
 		private byte[] input = null;
 		private byte[] passwordChars = null;
@@ -388,7 +389,7 @@ namespace fenvavik.utils.IOF2
 				return 0;
 			int ret = 0;
 			int int_aux = 0;
-			for(int i=offset;i<input.Length;i++)
+			for(int i=offset;i<buffer.Length;i++)
 			{
 				int_aux = ReadByte();
 				if(int_aux == -1)
@@ -402,12 +403,17 @@ namespace fenvavik.utils.IOF2
 		}	
 		public override void Close()
 		{
+			closing = true;
 			Flush();
 			ioStream.Close();
 		}
+		/// <summary>
+		/// The output is one encrypted block behind one length header, so it is written only when
+		/// the stream closes.
+		/// </summary>
 		public override void Flush()
 		{
-			if(CanWrite && output.Count>0)
+			if(closing && CanWrite && output.Count>0)
 			{
 				//Encrypt
 				byte[] outputlength = new byte[4];

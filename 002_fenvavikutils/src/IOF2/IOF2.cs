@@ -13,6 +13,7 @@ namespace fenvavik.utils.IOF2 {
 		private byte[] passwordChars = null;
 		private Stream ioStream = null;
 		private MemoryStream memoryStream = new System.IO.MemoryStream();
+		private bool closing = false;
 		private System.Text.ASCIIEncoding asciiEncoding = new System.Text.ASCIIEncoding();
 
 		public IOF2CryptStream2() {
@@ -212,11 +213,13 @@ namespace fenvavik.utils.IOF2 {
 			}
 
 			try {
+				closing = true;
 				this.Flush();
 				ioStream.Close();
 			}
 			finally {
 				// de-initialize internal vars
+				closing = false;
 				ioStream = null;
 				memoryStream.Position = 0;
 				memoryStream.SetLength(0);
@@ -230,8 +233,9 @@ namespace fenvavik.utils.IOF2 {
 			}
 
 
-			if (!CanWrite) {
-				// input ciphered stream is not for write so no flushing is required
+			if (!CanWrite || !closing) {
+				// input ciphered stream is not for write so no flushing is required; written data
+				// is one ciphered block behind one length, so it goes out only on Close
 				//
 				return;
 			}
@@ -471,6 +475,7 @@ namespace fenvavik.utils.IOF2 {
 			Batch job = CreateBatch((uint)frames.Length);
 			job.Copy(batch);
 			job.Roll.Copy(batch.Roll);
+			job.Roll.NumberOfFrames = (uint)frames.Length;
 			job.BatchNumber = jobNumber.ToString();
 			for (int i = 0; i < job.Roll.Frame.Length; i++) {
 				frames[i].FrameNumber = (uint)i + 1;
@@ -542,7 +547,7 @@ namespace fenvavik.utils.IOF2 {
 			}
 			uint printsRequested = 0;
 			for (uint i = 0; i < batch.Roll.Frame.Length; i++) {
-				if (printsRequested == 0) {
+				if (i == 0) {
 					printsRequested = batch.Roll.Frame[i].FrameWork.PrintsRequested;
 				} else if (printsRequested != batch.Roll.Frame[i].FrameWork.PrintsRequested) {
 					printsRequested = 0;
@@ -620,8 +625,8 @@ namespace fenvavik.utils.IOF2 {
 					fs = new FileStream(filename, FileMode.Open, FileAccess.Read);
 					cs = new IOF2CryptStream(fs, password);
 				} catch {
-					if (fs != null && cs != null) {
-						cs.Close();
+					if (fs != null) {
+						fs.Close();
 					}
 					throw new IOException(filename + " can't be loaded");
 				}
@@ -681,8 +686,8 @@ namespace fenvavik.utils.IOF2 {
 				fs = new FileStream(filename, FileMode.Create, FileAccess.Write);
 				cs = new IOF2CryptStream(fs, password);
 			} catch {
-				if (fs != null && cs != null) {
-					cs.Close();
+				if (fs != null) {
+					fs.Close();
 				}
 				throw new IOException(filename + "can't be created");
 			}
@@ -807,6 +812,10 @@ namespace fenvavik.utils.IOF2 {
 		}
 
 		public void Validate() {
+			// A roll without frame elements loads with no array.
+			if (Frame == null) {
+				Frame = new Frame[0];
+			}
 			if (NumberOfFrames != Frame.Length) {
 				NumberOfFrames = (uint)Frame.Length;
 			}

@@ -170,10 +170,11 @@ namespace fenvavik.utils.IOF3 {
 		/// </param>
 		[Obsolete("Usar Fenvavik.Util.Algoritmos.CRC32.Crc32FromFile. No se recomienda usar ya que para ficheros grandes provoca un OutOfMemory. Se tendría que hacer una nueva como la de QRT Fenvavik.Util.Algoritmos.CRC32.Crc32FromFile que abre el stream y lo lee sin cargarlo en memoria a medida que calcula el CRC", false)]
 		public static uint Crc32FromFile(string file) {
-			System.IO.FileStream s = new System.IO.FileStream(file, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read);
-			byte[] p = new byte[s.Length];
-			s.Read(p, 0, (int)s.Length);
-			s.Close();
+			byte[] p;
+			using(System.IO.FileStream s = new System.IO.FileStream(file, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read)) {
+				p = new byte[s.Length];
+				s.Read(p, 0, (int)s.Length);
+			}
 			if( !initialized ) {
 				Init();
 			}

@@ -109,8 +109,8 @@ namespace fenvavik.utils.IOF3
 					FS = new FileStream(filename,FileMode.Open,FileAccess.Read);
 					CFS = new IOF2CryptStream(FS,password);
 				}catch{
-					if(FS != null && CFS != null)
-						CFS.Close();
+					if(FS != null)
+						FS.Close();
 
 					throw new IOException(filename + " can't be loaded");
 				}
@@ -214,8 +214,8 @@ namespace fenvavik.utils.IOF3
 				FS = new FileStream(filename,FileMode.Create,FileAccess.Write);
 				CFS = new IOF2CryptStream(FS,password);
 			}catch{
-				if(FS != null && CFS != null)
-					CFS.Close();
+				if(FS != null)
+					FS.Close();
 				throw new IOException(filename + "can't be created");
 			}
 
@@ -224,6 +224,8 @@ namespace fenvavik.utils.IOF3
 				result = OBJS.Save(iof,CFS);
 			}catch{
 				throw new IOException(filename + " can't be saved");
+			}finally{
+				CFS.Close();
 			}
 
 			return result;
@@ -461,12 +463,12 @@ namespace fenvavik.utils.IOF3
 			//	Creation Date Time
 			//	24.06.2005: 11:45:36
 
-			string[] dateSplitted = dateTime.Split(new char[]{'.',':',' '});
+			string[] dateSplitted = dateTime.Split(new char[]{'.',':',' '}, StringSplitOptions.RemoveEmptyEntries);
 
 			IOFDateTime IOFdt = null;
-			// Splitting on '.', ':' and ' ' must give exactly six parts. For example "24.06.2005
-			// 11:45:36" gives day 24, month 6, year 2005 and 11:45:36. Any other count returns
-			// null.
+			// Splitting on '.', ':' and ' ', empty parts dropped, must give exactly six parts. For
+			// example "24.06.2005: 11:45:36" gives day 24, month 6, year 2005 and 11:45:36. Any
+			// other count returns null.
 			if(dateSplitted != null && dateSplitted.Length == 6){
 				IOFdt = new IOFDateTime();
 				IOFdt.Day = (uint)int.Parse(dateSplitted[0]);

@@ -28,5 +28,6 @@ namespace fenvavik.utils.WebDownload
         public ArrayList dataBufferSlow;
         public int dataLength = -1;
         public int bytesProcessed;
+        public System.Exception Error;
     }
 }

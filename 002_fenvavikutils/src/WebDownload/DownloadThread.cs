@@ -40,11 +40,11 @@ namespace fenvavik.utils.WebDownload
         {
            
             // The target file is created, and any existing file truncated, before the URL is
-            // checked, so an empty URL still leaves an empty file.
-            try
+            // checked, so an empty URL still leaves an empty file. The file is closed whatever
+            // happens, and a failed download reaches the caller.
+            // Create new FileStream to receive file.
+            using (FileStream out_file = new FileStream(_targetFileName, FileMode.Create, FileAccess.Write))
             {
-                // Create new FileStream to receive file.
-                FileStream out_file = new FileStream(_targetFileName, FileMode.Create, FileAccess.Write);
 
                 // Download the file.
 
@@ -56,8 +56,7 @@ namespace fenvavik.utils.WebDownload
                     // Send to callback
                     if (CompleteCallback != null)
                     {
-                        // When a handler is attached, the bytes are not written to the file and
-                        // out_file is not closed here.
+                        // When a handler is attached, the bytes are not written to the file.
                         CompleteCallback(this._targetFileName, download);
                     }
                     else
@@ -68,7 +67,6 @@ namespace fenvavik.utils.WebDownload
                     }
                 }
             }
-            catch { }
        }
    
      }
