@@ -155,6 +155,7 @@ namespace Fenvavik.Tests.Utils
             File.WriteAllText(config, "<LogConfig><DebugLevels><Activate>Info</Activate><Activate>Trace</Activate></DebugLevels></LogConfig>");
             string path = Path.Combine(dir, "logs", "app.log");
             Logger logger = new Logger(config, path);
+            File.Open(config, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
             logger.Box = new RichTextBox();
 
             logger.Info("info line");
