@@ -306,6 +306,13 @@ namespace Fenvavik.Tests.Utils
             serializer.Save(new IOFDateTime(1, 2, 2003, 4, 5, 6), file);
             IOFDateTime loaded = (IOFDateTime)serializer.LoadFromString(new IOFDateTime(), File.ReadAllText(file));
             Assert.Equal(2u, loaded.Month);
+
+            File.WriteAllText(file, new string('x', 5000));
+            serializer.Save("short", file, SerializedFormatType.Binary);
+            serializer.Save("short", name, SerializedFormatType.Binary, store);
+            Assert.True(new FileInfo(file).Length < 100);
+            using (Stream stored2 = new System.IO.IsolatedStorage.IsolatedStorageFileStream(name, FileMode.Open, store))
+                Assert.Equal(new FileInfo(file).Length, stored2.Length);
         }
     }
 }
