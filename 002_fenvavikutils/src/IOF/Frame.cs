@@ -102,29 +102,7 @@ namespace fenvavik.utils.IOF {
 			string	origen		= CombineInside( directorioOrigenImagen, ImageID );
 			string  destino		= CombineInside( directorioDestino, ImageID );
 
-			FileInfo ofi = new FileInfo( origen );
-			int count    = (int)ofi.Length;
-
-			// The source is opened first and always closed, so a source that cannot be read
-			// leaves no destination behind.
-			FileStream inputFile = File.OpenRead( origen );
-			try
-			{
-				FileStream stream   = File.Open( destino, FileMode.CreateNew, FileAccess.Write, FileShare.None );
-				IOF2CryptStream iof2 = new IOF2CryptStream( stream, password );
-
-				BinaryReader reader = new BinaryReader( inputFile, System.Text.Encoding.Default );
-				BinaryWriter writer = new BinaryWriter( iof2, System.Text.Encoding.Default );
-				// The plain file is read whole into memory and written through the crypt stream in
-				// a single call.
-				writer.Write( reader.ReadBytes( count ) );
-				writer.Flush();
-				writer.Close();
-			}
-			finally
-			{
-				inputFile.Close();
-			}
+			EncriptaFoto( origen, destino, password );
 		}
 
 		/// <summary>

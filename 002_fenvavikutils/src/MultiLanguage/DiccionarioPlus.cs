@@ -1053,23 +1053,10 @@ namespace fenvavik.utils.MultiLanguage {
 		}
 
 		/// <summary>
-		/// Same filling rule as BuildHash, except that an empty list returns at once with a cleared
-		/// table.
+		/// The iDesk layouts fill their tables by the same rule as BuildHash.
 		/// </summary>
 		private void BuildHashDesk(string langCode, Hashtable Strings) {
-			Strings.Clear();
-			if(Literals.Count == 0)
-				return;
-			try {
-				foreach(Literal o in Literals) {
-					int j = FindIndex(langCode, o);
-					if(j != -1)
-						Strings[o.ID] = ((Equivalencia)o.Equivalencias[j]).Valor;
-					else
-						Strings[o.ID] = "undefined";
-				}
-			} catch {
-			}
+			BuildHash(langCode, Strings);
 		}
 
 		private int FindIndex(string langCode, Literal l) {
