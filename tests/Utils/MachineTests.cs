@@ -125,9 +125,10 @@ namespace Fenvavik.Tests.Utils
         [Fact]
         public void DownloadFailuresReachTheCaller()
         {
-            string refused = "http://127.0.0.1:" + FreePort() + "/file.bin";
             TcpListener server = new TcpListener(IPAddress.Loopback, 0);
             server.Start();
+            // Probed while the server holds its own port, so the two cannot meet.
+            string refused = "http://127.0.0.1:" + FreePort() + "/file.bin";
             new Thread(() =>
             {
                 using (Socket client = server.AcceptSocket())
