@@ -75,7 +75,8 @@ namespace Fenvavik.Tests.Utils
             string[] columns = Read(tracer).Split('\t');
             Assert.Equal("al cargar", columns[2]);
             Assert.True(ExceptionParser.FileLineNumber(error) > 0);
-            Assert.Equal("boom[Fenvavik.Tests," + ExceptionParser.FileLineNumber(error) + "]", columns[3]);
+            Assert.Equal("boom", columns[3]);
+            Assert.Equal("Fenvavik.Tests[" + ExceptionParser.FileLineNumber(error) + "," + ExceptionParser.FileColumnNumber(error) + "]", columns[4]);
             Assert.Equal("Fail", columns[5]);
             Assert.Equal("TracingTests", columns[6]);
             Assert.Equal("Fenvavik.Tests.Utils", ExceptionParser.Namespace(error));

@@ -353,7 +353,7 @@ namespace fenvavik.utils.Diagnostic
 			// This takes a fresh timestamp rather than currentTime, so the logged time can differ
 			// slightly from the Time property.
 			DateTime time=System.DateTime.Now;
-			const string format="{0}\t{1}\t{2}\t{3}[{4},{5}]\t{6}\t{7}\t{8}\t{9}\t{10}\t{11}\r\n";
+			const string format="{0}\t{1}\t{2}\t{3}\t{4}[{5},{6}]\t{7}\t{8}\t{9}\t{10}\t{11}\r\n";
 			string result= string.Format( format,
 				time.ToString("dd/MM/yyyy"),
 				time.ToString("HH:mm:ss:ff"),
