@@ -92,8 +92,7 @@ namespace Fenvavik.TorveRa
                 string path = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
                 // Path.Combine throws if callerAppName is null, so CallerAppName must be set
                 // before this is read.
-                string file = Path.Combine(Path.GetDirectoryName(path), callerAppName);
-                return file;
+                return Path.Combine(Path.GetDirectoryName(path), callerAppName);
             }
         }
     }

@@ -39,46 +39,38 @@ namespace Fenvavik.TorveRa
 
         private void TraceLog(string functionname, string message, params object[] list)
         {
-            string newMessage = String.Format(message, list);
-            IxTrace.WriteLog(newMessage, TraceLevel.High, TraceType.Normal, FILE_NAME, functionname, CLASS_NAME);
+            IxTrace.WriteLog(String.Format(message, list), TraceLevel.High, TraceType.Normal, FILE_NAME, functionname, CLASS_NAME);
         }
 
         private void TraceLogInit(string functionname, string message, params object[] list)
         {
-            string newMessage = String.Format(message, list);
-            IxTrace.WriteLog(newMessage, TraceLevel.High, TraceType.Init, FILE_NAME, functionname, CLASS_NAME);
+            IxTrace.WriteLog(String.Format(message, list), TraceLevel.High, TraceType.Init, FILE_NAME, functionname, CLASS_NAME);
         }
 
         private void TraceLogEnd(string functionname, string message, params object[] list)
         {
-            string newMessage = String.Format(message, list);
-            IxTrace.WriteLog(newMessage, TraceLevel.High, TraceType.End, FILE_NAME, functionname, CLASS_NAME);
+            IxTrace.WriteLog(String.Format(message, list), TraceLevel.High, TraceType.End, FILE_NAME, functionname, CLASS_NAME);
         }
 
         private void TraceLog(string functionname, TraceLevel tracelevel, TraceType tracetype, string message, params object[] list)
         {
-            string newMessage = String.Format(message, list);
-            IxTrace.WriteLog(newMessage, tracelevel, tracetype, FILE_NAME, functionname, CLASS_NAME);
+            IxTrace.WriteLog(String.Format(message, list), tracelevel, tracetype, FILE_NAME, functionname, CLASS_NAME);
         }
 
         private void TraceError(string functionname, string message, params object[] list)
         {
-            string newMessage = String.Format(message, list);
-            IxTrace.WriteLogAndError(newMessage, TraceLevel.Low, TraceType.Error, FILE_NAME, functionname, CLASS_NAME);
+            IxTrace.WriteLogAndError(String.Format(message, list), TraceLevel.Low, TraceType.Error, FILE_NAME, functionname, CLASS_NAME);
         }
 
         private void TraceWarning(string functionname, string message, params object[] list)
         {
-            string newMessage = String.Format(message, list);
-            IxTrace.WriteLog(newMessage, TraceLevel.Medium, TraceType.Warning, FILE_NAME, functionname, CLASS_NAME);
+            IxTrace.WriteLog(String.Format(message, list), TraceLevel.Medium, TraceType.Warning, FILE_NAME, functionname, CLASS_NAME);
         }
 
         private void TraceException(Exception ex, string functionname)
         {
-            bool showdialog = false;
-
             IxTrace.WriteLog(ex.ToString(), TraceLevel.Low, TraceType.Error, FILE_NAME, functionname, CLASS_NAME);
-            IxTrace.WriteException(ex, showdialog);
+            IxTrace.WriteException(ex, false);
         }
 
         private void TraceException(Exception ex, string functionname, bool showdialog)
@@ -89,19 +81,14 @@ namespace Fenvavik.TorveRa
 
         private void TraceException(Exception ex, string functionname, bool showdialog, string message, params object[] list)
         {
-            string newMessage = String.Format(message, list) + "\r\n" + ex.ToString();
-            IxTrace.WriteLog(newMessage, TraceLevel.Low, TraceType.Error, FILE_NAME, functionname, CLASS_NAME);
+            IxTrace.WriteLog(String.Format(message, list) + "\r\n" + ex.ToString(), TraceLevel.Low, TraceType.Error, FILE_NAME, functionname, CLASS_NAME);
             IxTrace.WriteException(String.Format(message, list), ex, showdialog);
         }
 
         private void TraceException(Exception ex, string functionname, string message, params object[] list)
         {
-            bool showdialog = false;
-
-            string newMessage = string.Format(message, list) + "\r\n" + ex.ToString();
-
-            IxTrace.WriteLog(newMessage, TraceLevel.Low, TraceType.Error, FILE_NAME, functionname, CLASS_NAME);
-            IxTrace.WriteException(string.Format(message, list), ex, showdialog);
+            IxTrace.WriteLog(string.Format(message, list) + "\r\n" + ex.ToString(), TraceLevel.Low, TraceType.Error, FILE_NAME, functionname, CLASS_NAME);
+            IxTrace.WriteException(string.Format(message, list), ex, false);
         }
 
         #endregion
@@ -112,15 +99,15 @@ namespace Fenvavik.TorveRa
         /// Stays at -1 unless the caller passes a real process id; KillCallerProcess skips the kill
         /// while it is -1.
         /// </summary>
-        private int proccessId = -1;
-        public UpdaterForm(int proccessId, bool updateonly)
+        private int processId = -1;
+        public UpdaterForm(int processId, bool updateonly)
         {
             //Cargamos la configuración
             bool loaded = LoadSetup();
 
             InitializeComponent();
 
-            this.proccessId = proccessId;
+            this.processId = processId;
             this.updateonly = updateonly;
 
             // A loaded configuration overrides the designer's 5000 ms delay before the window
@@ -567,13 +554,13 @@ namespace Fenvavik.TorveRa
             {
                 // The kill happens only when installing is automatic; if the marker-file path is
                 // taken, the caller keeps running.
-                if(setup.Config.AutostartUpdate && proccessId != -1)
+                if(setup.Config.AutostartUpdate && processId != -1)
                 {
                     // GetProcessById throws if the process has already exited; the catch logs this
                     // and the install still goes ahead.
-                    using(Process process = Process.GetProcessById(proccessId))
+                    using(Process process = Process.GetProcessById(processId))
                     {
-                        TraceLog("KillCallerProcess", "Se va a cerrar el proceso padre ID: {0} Nombre: {1}", proccessId, (process != null ? process.ProcessName : "??"));
+                        TraceLog("KillCallerProcess", "Se va a cerrar el proceso padre ID: {0} Nombre: {1}", processId, (process != null ? process.ProcessName : "??"));
                         if(process != null)
                         {
                             process.Kill();

@@ -10,22 +10,19 @@ namespace Fenvavik.TorveRa.Global
             // The helper runs one folder below the application; update files are looked up in that
             // parent folder.
             string path = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
-            string file = Path.Combine(Path.GetDirectoryName(path), "wyupdateavailable.upd");
-            return file;
+            return Path.Combine(Path.GetDirectoryName(path), Define.UPDATE_AVAILABLE_FILE);
         }
 
         public static string GetWyUpdateLocation()
         {
             string path = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
-            string file = Path.Combine(Path.GetDirectoryName(path), "wyUpdate.exe");
-            return file;
+            return Path.Combine(Path.GetDirectoryName(path), Define.WYUPDATE_EXE);
         }
 
         public static string GetWyUpdateClientLocation()
         {
             string path = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
-            string file = Path.Combine(Path.GetDirectoryName(path), "client.wyc");
-            return file;
+            return Path.Combine(Path.GetDirectoryName(path), Define.WYUPDATE_CLIENT);
         }
 
         public static string GetConfigurationFileLocation()
@@ -33,8 +30,7 @@ namespace Fenvavik.TorveRa.Global
             string path = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
             // Unlike the wyUpdate files, the shipped config sits in this assembly's own folder,
             // not its parent.
-            string file = Path.Combine( path, "updateConfig.xml");
-            return file;
+            return Path.Combine( path, Define.CONFIG_PATH);
         }
 
         public static string GetAppConfigurationFileLocation()
@@ -45,8 +41,7 @@ namespace Fenvavik.TorveRa.Global
             if( !Directory.Exists(apppath))
                 Directory.CreateDirectory(apppath);
 
-            string file = Path.Combine(apppath, "updateConfig.xml");
-            return file;
+            return Path.Combine(apppath, Define.CONFIG_PATH);
         }
 
         /// <summary>
