@@ -189,11 +189,11 @@ namespace Fenvavik.TorveRa
         {
             // Logs go under the per-user AppData folder, so the helper does not need write access
             // beside the executable.
-            fenvavik.utils.Diagnostic.IxTrace.BasePath = Utils.GetAppDataFolder();
-            fenvavik.utils.Diagnostic.IxTrace.EncryptAll = false;
-            fenvavik.utils.Diagnostic.IxTrace.MaxFiles = 2;
+            IxTrace.BasePath = Utils.GetAppDataFolder();
+            IxTrace.EncryptAll = false;
+            IxTrace.MaxFiles = 2;
             // 20 MB per file, 20 * 1048576 = 20971520 bytes, with at most two files kept.
-            fenvavik.utils.Diagnostic.IxTrace.MaxSize = 20 * (1024 * 1024);
+            IxTrace.MaxSize = 20 * (1024 * 1024);
         }
 
 
@@ -211,7 +211,7 @@ namespace Fenvavik.TorveRa
         }
         private static void TraceError(string functionname, string message, params object[] list)
         {
-            fenvavik.utils.Diagnostic.IxTrace.WriteLogAndError(string.Format(message, list), TraceLevel.IxLOG_IMPORTANT, TraceType.IxTRACE_ERROR, FILE_NAME, functionname, CLASS_NAME);
+            IxTrace.WriteLogAndError(string.Format(message, list), TraceLevel.IxLOG_IMPORTANT, TraceType.IxTRACE_ERROR, FILE_NAME, functionname, CLASS_NAME);
         }
         private static void TraceWarning(string functionname, string message, params object[] list)
         {

@@ -44,7 +44,7 @@ namespace Fenvavik.TorveRa
 
         void TraceError(string functionname, string message, params object[] list)
         {
-            fenvavik.utils.Diagnostic.IxTrace.WriteLogAndError(string.Format(message, list), TraceLevel.IxLOG_IMPORTANT, TraceType.IxTRACE_ERROR, FILE_NAME, functionname, CLASS_NAME);
+            IxTrace.WriteLogAndError(string.Format(message, list), TraceLevel.IxLOG_IMPORTANT, TraceType.IxTRACE_ERROR, FILE_NAME, functionname, CLASS_NAME);
         }
 
         void TraceWarning(string functionname, string message, params object[] list)
