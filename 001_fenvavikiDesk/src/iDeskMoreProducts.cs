@@ -230,9 +230,9 @@ namespace fenvavik.iDesk
 		/// localization, which the view needs as a constructor argument. Event wiring then needs
 		/// the view to exist. Appearance comes last because it styles the view's controls.
 		/// </summary>
-		public iDeskMoreProductsControllerNew( string basePath, fenvavik.utils.MultiLanguage.DiccionarioPlus translator, iDeskMoreProductsAppearanceNew appearance, string strCurrencyFormat, iDeskMessageBoxControllerNew idmbc )
+		public iDeskMoreProductsControllerNew( string basePath, fenvavik.utils.MultiLanguage.DiccionarioPlus translator, iDeskMoreProductsAppearanceNew appearance, string strCurrencyFormat, iDeskMessageBoxControllerNew messageBoxController )
 		{
-			this.oMessageBoxControl = idmbc;
+			this.oMessageBoxControl = messageBoxController;
             this.translator = translator;
             Localize();
             view = new iDeskMoreProductsNew(localization, strCurrencyFormat, oMessageBoxControl);
@@ -244,7 +244,7 @@ namespace fenvavik.iDesk
 			view.ButtonRight2.Click += new EventHandler(buttonRight2);
 			view.btnAddMoreProducts.Click += new System.EventHandler(this.OnAddMoreProducts_Click);
 			view.btnAddSavedProducts.Click += new System.EventHandler(this.OnAddSavedProducts_Click);
-            view.btnEmptyCart.Click += new System.EventHandler(this.OnEmptCart_Click);
+            view.btnEmptyCart.Click += new System.EventHandler(this.OnEmptyCart_Click);
 			view.btnEndOrder.Click += new System.EventHandler(this.OnEndOrder_Click);
 			view.btnAddMoreProducts.MouseHover += new System.EventHandler(this.OnAddMoreProducts_MouseHover);
 			view.btnAddSavedProducts.MouseHover += new System.EventHandler(this.OnAddSavedProducts_MouseHover);
@@ -271,7 +271,7 @@ namespace fenvavik.iDesk
 	#endregion
 
 		// Appearance
-        #region Appeareance
+        #region Appearance
         public IAppearanceBase Appearance
         {
             get { return appearance; }
@@ -439,7 +439,7 @@ namespace fenvavik.iDesk
 		private void buttonRight2(object sender, System.EventArgs args)    { if (this.ButtonRight2 != null) ButtonRight2(sender, args); }
 
 
-		private void OnEmptCart_Click(object sender, System.EventArgs e)
+		private void OnEmptyCart_Click(object sender, System.EventArgs e)
 		{
             if (this.EmptyCartClick != null) EmptyCartClick(sender, e);
 		}
@@ -461,7 +461,7 @@ namespace fenvavik.iDesk
 		/// reach the disposed control.
 		/// </summary>
 		public void Dispose() { view.Dispose(); }
-        #region lala
+        #region ImagesBasePath
         /// <summary>
         /// The setter only changes the controller's field. view.ImagesBasePath is left as it was,
         /// and the navigation buttons pick up the new path only when Appearance is assigned again.

@@ -89,22 +89,22 @@ namespace fenvavik.iDesk
 		/// InitializeCart must run after the currency format and message box are stored, since it
 		/// copies them into the cart. Locale stays null with this overload.
 		/// </summary>
-		public iDeskMoreProductsNew(string strCurrencyFormat, iDeskMessageBoxControllerNew idmbc)
+		public iDeskMoreProductsNew(string strCurrencyFormat, iDeskMessageBoxControllerNew messageBoxController)
 		{
 			InitializeComponent();
 
-			this.oMessageBoxControl = idmbc;
+			this.oMessageBoxControl = messageBoxController;
 			this.sCurrencyFormat = strCurrencyFormat;
 
 			InitializeCart();
 		}
 
-		public iDeskMoreProductsNew(iDeskMoreProductsLocalizationNew locale, string strCurrencyFormat, iDeskMessageBoxControllerNew idmbc)
+		public iDeskMoreProductsNew(iDeskMoreProductsLocalizationNew locale, string strCurrencyFormat, iDeskMessageBoxControllerNew messageBoxController)
 		{
 			InitializeComponent();
 
 			this.locale = locale;
-			this.oMessageBoxControl = idmbc;
+			this.oMessageBoxControl = messageBoxController;
 			this.sCurrencyFormat = strCurrencyFormat;
 
 			InitializeCart();

@@ -211,14 +211,14 @@ namespace fenvavik.iDesk.MoreProducts.Controls
                 // The unit price is the job total divided by the prints requested and rounded to
                 // two decimals, so a total of 10.00 over 3 prints shows 3.33 while the total label
                 // still shows 10.00.
-                itemPrice = System.Math.Round((double)(job.JobPriceAmount / job.PrintsRequested), 2);
+                itemPrice = System.Math.Round(job.JobPriceAmount / job.PrintsRequested, 2);
             }
             else
             {
                 jobQty = job.JobQuantity;
                 // Non-print jobs divide the same total by the job quantity instead, so 45.00 for 3
                 // albums shows 15.00 each.
-                itemPrice = System.Math.Round((double)(job.JobPriceAmount / job.JobQuantity), 2);
+                itemPrice = System.Math.Round(job.JobPriceAmount / job.JobQuantity, 2);
             }
 
             Image oldImage = pbImage.Image as Image;
