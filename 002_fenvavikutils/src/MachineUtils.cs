@@ -49,11 +49,7 @@ namespace fenvavik.utils
 				int len = baTempAddr.Length;
 				byte[] baAddr = addresses[0].GetAddressBytes();
 				int i32RetSendARP = SendARP(	BitConverter.ToInt32(baAddr,0),	0,			baTempAddr,		ref len);
-				string sAddr  = System.BitConverter.ToString(baTempAddr, 0, 6);
-
-
-
-				return sAddr;
+				return System.BitConverter.ToString(baTempAddr, 0, 6);
 				#endregion
 			}
 			else

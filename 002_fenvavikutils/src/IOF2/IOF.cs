@@ -106,8 +106,7 @@ namespace fenvavik.utils.IOF2
 		}
 		public object Clone()
 		{
-			Frame frameClone = new Frame (this);
-			return frameClone;
+			return new Frame (this);
 		}
 	}
 
@@ -298,8 +297,7 @@ namespace fenvavik.utils.IOF2
 		}
 		public object Clone()
 		{
-			FrameWork frameWorkClone = new FrameWork (this);
-			return frameWorkClone;
+			return new FrameWork (this);
 		}
 	}
 
@@ -372,7 +370,7 @@ namespace fenvavik.utils.IOF2
 		{
 			int ret = -1;
 			if(readPos < input.Length)
-				ret = (int) input[readPos++];
+				ret = input[readPos++];
 			else {
 				readPos=input.Length;
 				ret=-1;
@@ -557,15 +555,15 @@ namespace fenvavik.utils.IOF2
 		{
 			get {
 				if(!CanWrite)
-					return (long)input.Length;
+					return input.Length;
 				else
-					return (long)output.Count;
+					return output.Count;
 			}
 		}
 		public override long Position
 			{
 				get {
-					return (long) (readPos);
+					return readPos;
 				}
 				set {
 					if(value < this.Length)

@@ -293,17 +293,17 @@ namespace fenvavik.utils.MultiLanguage
 		/// Generates resx files from a diccionary (Diccionario)
 		/// </summary>
 		/// <param name="pathFileDiccionario"> Path to the diccionary</param>
-		/// <param name="pahtOut"> Path where we save the generated resources</param>
+		/// <param name="pathOut"> Path where we save the generated resources</param>
 		/// <param name="prefixname"> Prefix of the generated resource files</param>
 		/// <returns>true if successful</returns>
-		public static bool GenerateResources(string pathFileDiccionario, string pahtOut, string prefixname)
+		public static bool GenerateResources(string pathFileDiccionario, string pathOut, string prefixname)
 		{
 			//Variables locales.
 			Diccionario oDiccionario = new Diccionario();
 
 			//Path out check.
-			if(Directory.Exists(pahtOut) == false)
-				if(Directory.CreateDirectory(pahtOut) == null)
+			if(Directory.Exists(pathOut) == false)
+				if(Directory.CreateDirectory(pathOut) == null)
 					return false;
 
 			//Path in check.
@@ -312,20 +312,20 @@ namespace fenvavik.utils.MultiLanguage
 
 			//Cargamos el diccionario y generamos los resources.
 			oDiccionario.Load(pathFileDiccionario);
-			return GenerateResources(oDiccionario, pahtOut, prefixname);
+			return GenerateResources(oDiccionario, pathOut, prefixname);
 		}
 
 		/// <summary>
 		/// Loads a saved dictionary and writes it back out as resx files in the 2005 layout.
 		/// </summary>
-		public static bool GenerateResources2005(string pathFileDiccionario, string pahtOut, string prefixname)
+		public static bool GenerateResources2005(string pathFileDiccionario, string pathOut, string prefixname)
 		{
 			//Variables locales.
 			Diccionario oDiccionario = new Diccionario();
 
 			//Path out check.
-			if(Directory.Exists(pahtOut) == false)
-				if(Directory.CreateDirectory(pahtOut) == null)
+			if(Directory.Exists(pathOut) == false)
+				if(Directory.CreateDirectory(pathOut) == null)
 					return false;
 
 			//Path in check.
@@ -334,16 +334,16 @@ namespace fenvavik.utils.MultiLanguage
 
 			//Cargamos el diccionario y generamos los resources.
 			oDiccionario.Load(pathFileDiccionario);
-			return GenerateResources2005(oDiccionario, pahtOut, prefixname);
+			return GenerateResources2005(oDiccionario, pathOut, prefixname);
 		}
 
 		/// <summary>
 		/// Generates resx files from a diccionary (Diccionario)
 		/// </summary>
 		/// <param name="dicc"> Diccionary</param>
-		/// <param name="pahtOut"> Path where we save the generated resources</param>
+		/// <param name="pathOut"> Path where we save the generated resources</param>
 		/// <param name="prefixname"> Prefix of the generated resource files</param>
-		public static bool GenerateResources(Diccionario dicc, string pahtOut, string prefixname)
+		public static bool GenerateResources(Diccionario dicc, string pathOut, string prefixname)
 		{
 			//Variables locales
 			string strFile = "";
@@ -356,8 +356,8 @@ namespace fenvavik.utils.MultiLanguage
 				return false;
 
 			//Out path chack.
-			if(Directory.Exists(pahtOut) == false)
-				if(Directory.CreateDirectory(pahtOut) == null)
+			if(Directory.Exists(pathOut) == false)
+				if(Directory.CreateDirectory(pathOut) == null)
 					return false;
 
 			//Extraemos los ID's de los literales
@@ -369,7 +369,7 @@ namespace fenvavik.utils.MultiLanguage
 			{
 				//Seteamos el lenguage
 				dicc.SetLang(language.langCode);
-				strFile = Path.Combine(pahtOut, String.Format("{0}.{1}.resx", prefixname, language.langCode));
+				strFile = Path.Combine(pathOut, String.Format("{0}.{1}.resx", prefixname, language.langCode));
 
 				if(File.Exists(strFile))
 				{
@@ -390,7 +390,7 @@ namespace fenvavik.utils.MultiLanguage
 		/// <summary>
 		/// Same as GenerateResources, but writes each file with SaveFile2005.
 		/// </summary>
-		public static bool GenerateResources2005(Diccionario dicc, string pahtOut, string prefixname)
+		public static bool GenerateResources2005(Diccionario dicc, string pathOut, string prefixname)
 		{
 			//Variables locales
 			string strFile = "";
@@ -401,8 +401,8 @@ namespace fenvavik.utils.MultiLanguage
 				return false;
 
 			//Out path chack.
-			if(Directory.Exists(pahtOut) == false)
-				if(Directory.CreateDirectory(pahtOut) == null)
+			if(Directory.Exists(pathOut) == false)
+				if(Directory.CreateDirectory(pathOut) == null)
 					return false;
 
 			//Extraemos los ID's de los literales
@@ -414,7 +414,7 @@ namespace fenvavik.utils.MultiLanguage
 			{
 				//Seteamos el lenguage
 				dicc.SetLang(language.langCode);
-				strFile = Path.Combine(pahtOut, String.Format("{0}.{1}.resx", prefixname, language.langCode));
+				strFile = Path.Combine(pathOut, String.Format("{0}.{1}.resx", prefixname, language.langCode));
 
 				if(File.Exists(strFile))
 				{

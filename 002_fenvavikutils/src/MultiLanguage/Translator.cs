@@ -74,8 +74,7 @@ namespace fenvavik.utils.MultiLanguage
 			{
 				// GetString falls back through parent cultures to the neutral resources. It
 				// returns null when the key exists in none of them.
-				string lang = this.rm.GetString(vsVariable, MyCultureInfo);
-				return lang;
+				return this.rm.GetString(vsVariable, MyCultureInfo);
 			}
 			catch (Exception)
 			{
