@@ -44,13 +44,11 @@ namespace fenvavik.utils
 			System.Net.IPAddress[] addresses = iPHostEntry.AddressList;
 			if (addresses.Length > 0)
 			{
-				#region Funcionando
 				byte[] baTempAddr = new byte[6];
 				int len = baTempAddr.Length;
 				byte[] baAddr = addresses[0].GetAddressBytes();
 				int i32RetSendARP = SendARP(	BitConverter.ToInt32(baAddr,0),	0,			baTempAddr,		ref len);
 				return System.BitConverter.ToString(baTempAddr, 0, 6);
-				#endregion
 			}
 			else
 			{
