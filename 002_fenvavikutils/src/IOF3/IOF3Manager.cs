@@ -44,9 +44,8 @@ namespace fenvavik.utils.IOF3
 					// IOF2 import below gets a chance.
 					IOF = (IOF3)(OBJS.Load(IOF, filename));
 				}
-				catch(Exception E)
+				catch(Exception)
 				{
-						string message = E.Message;
 						IOF = null;
 				}
 
