@@ -139,7 +139,7 @@ namespace fenvavik.utils.WebDownload
                     {
                         // Each byte is boxed into the ArrayList.
                         for(int i=0; i < num_bytes; i++)
-                            download_info.dataBufferSlow.Add((byte)download_info.BufferRead[i]);
+                            download_info.dataBufferSlow.Add(download_info.BufferRead[i]);
                     }
 
 					// Update the byte counter and callback.
