@@ -270,7 +270,6 @@ namespace fenvavik.iDesk
         }
 	#endregion
 
-		// Appearance
         #region Appearance
         public IAppearanceBase Appearance
         {
